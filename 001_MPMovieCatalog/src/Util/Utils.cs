@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.IO;
+using System.Windows.Forms;
+using log4net;
+using MPMovieCatalog.Domain;
+using MPMovieCatalog.Util.Grabber;
+using MPMovieCatalog.Service;
+
+namespace MPMovieCatalog.Util {
+	public class Utils {
+		private static readonly ILog log = LogManager.GetLogger(typeof(Utils));
+		private static List<string> tempFiles = new List<string>();
+
+		private const int WM_LBUTTONDOWN = 0x0201;
+		private const int WM_LBUTTONDBLCLK = 0x0203;
+		private const int WM_SYSKEYDOWN = 0x0104;
+		private const int VK_UP = 0x26;
+		private const int VK_DOWN = 0x28;
+		
+		public static string DownloadImage(string url) {
+			string localFileName = GetTempFileName();
+            if (!string.IsNullOrEmpty(url)) {
+                try {
+					HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(url);
+					webRequest.Timeout = 5000; // timeout 5s
+
+					HttpWebResponse webResponse = (HttpWebResponse) webRequest.GetResponse();
+					using(Stream remoteStream = webResponse.GetResponseStream()) {
+						byte[] b = new byte[900000]; // max 900 KB
+                        int len = b.Length;
+                        int actualy = 0;
+                        DateTime maxWait = DateTime.Now;
+                        while (len > 0) {
+                            maxWait = DateTime.Now;
+                            int n = remoteStream.Read(b, actualy, len);
+                            if (n == 0) { break; }
+                            actualy += n;
+                            len -= n;
+                            if ((DateTime.Now - maxWait).TotalSeconds >= 5) {
+                                throw new System.Exception("timeout");
+                            }
+                        }
+						using(FileStream localStream = new FileStream(localFileName, FileMode.OpenOrCreate, FileAccess.Write)) {
+							localStream.Write(b, 0, actualy);
+							remoteStream.Close();
+							localStream.Close();
+						}
+					}
+				} catch(System.Exception e) {
+                    log.Error(string.Format("Error downloading image from \"{0}\" to file \"{1}\"", url, localFileName), e);
+				}
+            }
+			return localFileName;
+		}
+
+		public static string GetTempFileName() {
+			string tempFileName = Path.GetTempFileName();
+			tempFiles.Add(tempFileName);
+			return tempFileName;
+		}
+
+		public static void DeleteTempFiles() {
+			foreach(string tempFileName in tempFiles) {
+				try {
+					File.Delete(tempFileName);
+				} catch(System.Exception e) {
+                    log.Error(string.Format("Error deleting file {0}", tempFileName), e);
+				}
+			}
+		}
+		public static bool IsDropDownMessage(Message m) {
+			bool isDropDownMessage = m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONDBLCLK;
+			if (!isDropDownMessage && m.Msg == WM_SYSKEYDOWN) {
+				int wParam;
+				int lParam;
+				wParam = (int) m.WParam;
+				lParam = (int) m.LParam;
+				if (wParam == VK_DOWN && (lParam == 558891009 || lParam == 542113793) || wParam == VK_UP && (lParam == 558366721 || lParam == 541589505)) {
+					isDropDownMessage = true;
+				}
+			}
+			return isDropDownMessage;
+		} 
+	}
+}
