@@ -114,6 +114,7 @@ namespace MPMovieCatalog.Plugin
 			// If the level name is not one log4net knows, the lookup gives null, and a null
 			// threshold filters nothing.
 			appender.Threshold = levelMap[logLevel];
+			appender.ActivateOptions();
 
 			BasicConfigurator.Configure(appender);
 		}

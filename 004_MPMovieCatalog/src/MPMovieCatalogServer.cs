@@ -5,7 +5,7 @@ using System.Runtime.Remoting.Lifetime;
 using MPMovieCatalog.Service;
 using log4net;
 
-namespace MPMovieCatalog
+namespace MPMovieCatalog.Server
 {
   public class MPMovieCatalogServer
   {

@@ -23,6 +23,9 @@ namespace MPMovieCatalog.Exception
 
         public MPMovieCatalogException(System.Exception exception) : base("Error executing service", exception) { }
 
+        // Needed to cross remoting, where the server's exception reaches the client.
+        protected MPMovieCatalogException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+
         #endregion
     }
 }

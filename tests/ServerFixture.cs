@@ -1,0 +1,61 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Http;
+using MediaPortal.Configuration;
+using MPMovieCatalog.Plugin;
+using MPMovieCatalog.Service;
+using Xunit;
+
+namespace MPMovieCatalog.Tests
+{
+  /// <summary>
+  /// One MediaPortal folder with a share of two movie files, the plug-in started in it as the host
+  /// starts it, and a remoting client of its MovieService.
+  /// </summary>
+  public class ServerFixture
+  {
+    public const int Port = 18090;
+
+    public string BaseDir { get; private set; }
+    public string ShareDir { get; private set; }
+    public IMovieService Service { get; private set; }
+
+    public ServerFixture()
+    {
+      BaseDir = Path.Combine(Path.GetTempPath(), "mpmc-" + Guid.NewGuid().ToString("N"));
+      ShareDir = Path.Combine(BaseDir, "movies");
+      Directory.CreateDirectory(Path.Combine(ShareDir, "Action"));
+      File.WriteAllText(Path.Combine(ShareDir, "Heat.mkv"), "movie");
+      File.WriteAllText(Path.Combine(ShareDir, "Action", "Alien.avi"), "movie");
+      File.WriteAllText(Path.Combine(ShareDir, "Action", "notes.txt"), "not a movie");
+      Environment.SetEnvironmentVariable("MEDIAPORTAL_DIR", BaseDir);
+      File.WriteAllText(Config.GetFile(Config.Dir.Config, "MediaPortal.xml"),
+        "<profile><section name=\"movies\"><entry name=\"sharename0\">Movies</entry>" +
+        "<entry name=\"sharepath0\">" + ShareDir + "</entry><entry name=\"extensions\">.avi,.mkv</entry></section></profile>");
+      File.WriteAllText(Config.GetFile(Config.Dir.Config, "MPMovieCatalog.xml"),
+        "<profile><section name=\"default\"><entry name=\"port\">" + Port + "</entry></section></profile>");
+
+      MediaPortal.Program.CreateDatabase(Config.GetFile(Config.Dir.Database, "VideoDatabaseV5.db3"));
+      new MPMovieCatalogPlugin().Start();
+
+      ChannelServices.RegisterChannel(new HttpClientChannel(), false);
+      Service = (IMovieService)Activator.GetObject(typeof(IMovieService), "http://localhost:" + Port + "/MovieService");
+    }
+
+    public static string PictureBase64(Color color)
+    {
+      using (Bitmap bitmap = new Bitmap(40, 60))
+      using (MemoryStream stream = new MemoryStream())
+      {
+        using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(color);
+        bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+        return Convert.ToBase64String(stream.ToArray());
+      }
+    }
+  }
+
+  [CollectionDefinition("server")]
+  public class ServerCollection : ICollectionFixture<ServerFixture> { }
+}
