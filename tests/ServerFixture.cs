@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Http;
 using MediaPortal.Configuration;
 using MPMovieCatalog.Plugin;
 using MPMovieCatalog.Service;
@@ -40,8 +38,12 @@ namespace MPMovieCatalog.Tests
       MediaPortal.Program.CreateDatabase(Config.GetFile(Config.Dir.Database, "VideoDatabaseV5.db3"));
       new MPMovieCatalogPlugin().Start();
 
-      ChannelServices.RegisterChannel(new HttpClientChannel(), false);
-      Service = (IMovieService)Activator.GetObject(typeof(IMovieService), "http://localhost:" + Port + "/MovieService");
+      // the client's own configuration points at this server, as a user would set it in the Options
+      MPMovieCatalog.Configuration.ConfigurationWrapper configuration = new MPMovieCatalog.Configuration.ConfigurationWrapper();
+      configuration.ConnectionSection.Port = Port;
+      configuration.SaveConfiguration();
+      MovieServiceFactory.Initialize("localhost", Port);
+      Service = MovieServiceFactory.getMovieService();
     }
 
     public static string PictureBase64(Color color)

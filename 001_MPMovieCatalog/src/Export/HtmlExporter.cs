@@ -77,7 +77,7 @@ namespace MPMovieCatalog.Export
       //map for saving page number of each movie (need this for linking list to detail page)
       Dictionary<long, int> moviesPageNumber = new Dictionary<long, int>();
 
-      if (ListType == HtmlListType.Simple)
+      if (ListType == HtmlListType.Single)
       {
         string resultXml = TemplateUtils.TransformMovies(Movies, IndexTemplate, false, false, parameters);
         // Unlike the alphabetical and paged layouts, this writes the whole collection to
@@ -403,7 +403,7 @@ namespace MPMovieCatalog.Export
           CopyDirectory(subDir.FullName, newDestDir);
         }
       }
-      catch (Exception ex)
+      catch (System.Exception ex)
       {
         log.Error(string.Format("Error coping directory: {0} to: {1}, message: {2}", sourceDir, destDir, ex.Message), ex);
       }

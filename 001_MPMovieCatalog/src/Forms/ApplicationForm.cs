@@ -1090,7 +1090,7 @@ namespace MPMovieCatalog.Forms
       deleteToolButton.ToolTipText = ResourceUtils.GetString("main", 11);
       columnsToolButton.ToolTipText = ResourceUtils.GetString("main", 21);
       optionsToolButton.ToolTipText = ResourceUtils.GetString("main", 4);
-      importFilesToolButton.ToolTipText = ResourceUtils.GetString("main", 4);
+      importFilesToolButton.ToolTipText = ResourceUtils.GetString("main", 27);
 
       addContextMenuItem.Text = ResourceUtils.GetString("main", 9);
       editContextMenuItem.Text = ResourceUtils.GetString("main", 10);
@@ -1151,7 +1151,7 @@ namespace MPMovieCatalog.Forms
         ArrayList selectedItems = new ArrayList();
         foreach (DataGridViewRow row in movieGrid.SelectedRows)
         {
-          selectedItems.Add(row.DataBoundItem);
+          selectedItems.Add(((DataRowView)row.DataBoundItem)["Object"]);
         }
         form.SelectedMovies = selectedItems;
         form.AllMoviesCount = bindingSource.Count;
@@ -1166,7 +1166,7 @@ namespace MPMovieCatalog.Forms
         ArrayList selectedItems = new ArrayList();
         foreach (DataGridViewRow row in movieGrid.SelectedRows)
         {
-          selectedItems.Add(row.DataBoundItem);
+          selectedItems.Add(((DataRowView)row.DataBoundItem)["Object"]);
         }
         form.SelectedMovies = selectedItems;
         form.AllMoviesCount = bindingSource.Count;
@@ -1181,7 +1181,7 @@ namespace MPMovieCatalog.Forms
         ArrayList selectedItems = new ArrayList();
         foreach (DataGridViewRow row in movieGrid.SelectedRows)
         {
-          selectedItems.Add(row.DataBoundItem);
+          selectedItems.Add(((DataRowView)row.DataBoundItem)["Object"]);
         }
         form.SelectedMovies = selectedItems;
         form.AllMoviesCount = bindingSource.Count;
@@ -1196,7 +1196,7 @@ namespace MPMovieCatalog.Forms
         ArrayList selectedItems = new ArrayList();
         foreach (DataGridViewRow row in movieGrid.SelectedRows)
         {
-          selectedItems.Add(row.DataBoundItem);
+          selectedItems.Add(((DataRowView)row.DataBoundItem)["Object"]);
         }
         form.SelectedMovies = selectedItems;
         form.AllMoviesCount = bindingSource.Count;

@@ -49,6 +49,19 @@ namespace MPMovieCatalog.Forms {
 
     private IMovieService m_movieService;
 
+    public ReferenceForm() {
+      InitializeComponent();
+      UpdateUI();
+
+      m_movieService = MovieServiceFactory.getMovieService();
+
+      referenceComboBox.Items.Add(new Reference(ResourceUtils.GetString("lists", 16),
+        m_movieService.FindAllGenres, m_movieService.InsertOrUpdateGenre, m_movieService.DeleteGenres));
+      referenceComboBox.Items.Add(new Reference(ResourceUtils.GetString("lists", 17),
+        m_movieService.FindAllActors, m_movieService.InsertOrUpdateActor, m_movieService.DeleteActors));
+      referenceComboBox.SelectedIndex = 0;
+    }
+
     protected override void Dispose(bool disposing) {
       if (disposing && (components != null)) {
         components.Dispose();

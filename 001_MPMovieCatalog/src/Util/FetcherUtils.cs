@@ -50,7 +50,7 @@ namespace MPMovieCatalog.Util
                         CSScriptLibrary.AsmHelper scriptFileAsm = new CSScriptLibrary.AsmHelper(CSScriptLibrary.CSScript.Load(scriptFile, null, false));
                         grabber = (IIMDBScriptGrabber)scriptFileAsm.CreateObject("Grabber");
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         log.Error(string.Format("Error loading grabber script: {0}, message: {1}", scriptFile, ex.Message), ex);
                     }
@@ -106,7 +106,7 @@ namespace MPMovieCatalog.Util
                         // overwrite each other instead of throwing.
                         fetchedMovies[scriptFile.ToString()] = foundMovies;
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         log.Error(string.Format("Error searching, message: {0}", ex.Message), ex);
                     }
@@ -186,7 +186,7 @@ namespace MPMovieCatalog.Util
 
                     log.Info("No details found");
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     log.Error(string.Format("Error retrieving details, message: {0}", ex.Message), ex);
                 }
@@ -228,7 +228,7 @@ namespace MPMovieCatalog.Util
 
                     scriptList.Add(script);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     log.Error(string.Format("Error reading script file: {0}, message: {1}", scriptFile.FullName, ex.Message), ex);
                 }

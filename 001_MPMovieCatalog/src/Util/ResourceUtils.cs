@@ -12,6 +12,7 @@ namespace MPMovieCatalog.Util {
   /// </summary>
   public class ResourceUtils {
     private const string DEFAULT_LANGUAGE = "English";
+    private const string DEFAULT_SECTION = "strings";
 
     #region Singleton
 
@@ -87,6 +88,13 @@ namespace MPMovieCatalog.Util {
     /// </summary>
     public static string GetString(string sectionName, long id) {
       return GetString(sectionName, id.ToString());
+    }
+
+    /// <summary>
+    /// Looks up a named string of the "strings" section.
+    /// </summary>
+    public static string GetString(string id) {
+      return GetString(DEFAULT_SECTION, id);
     }
 
     /// <summary>

@@ -91,7 +91,7 @@ namespace MPMovieCatalog.Util
                             // default encoding is used instead.
                             encoding = System.Text.Encoding.GetEncoding(response.CharacterSet);
                         }
-                        catch (Exception)
+                        catch (System.Exception)
                         {
                             encoding = System.Text.Encoding.Default;
                         }

@@ -162,7 +162,7 @@ namespace MPMovieCatalog.Export.Forms
 			itemsPerPageUpDown.Value = config.HTMLExportSection.ItemsPerPage;
 			// Set explicitly because the paged button's CheckedChanged only fires when its state
 			// actually changes.
-			itemsPerPageUpDown.Enabled = config.HTMLExportSection.ListType == (int)HtmlListType.PagedList;
+			itemsPerPageUpDown.Enabled = config.HTMLExportSection.ListType == (int)HtmlListType.Paged;
 			
 			folderTextBox.Text = config.HTMLExportSection.Folder;
 			indexFileNameTextBox.Text = config.HTMLExportSection.IndexFileName;
@@ -445,7 +445,7 @@ namespace MPMovieCatalog.Export.Forms
 				{
 					System.Diagnostics.Process.Start(fullPath);
 				}
-				catch (Exception exc)
+				catch (System.Exception exc)
 				{
 					log.Error(string.Format("Error opening file: {0}, message: {1}", fullPath, exc.Message), exc);
 				}
