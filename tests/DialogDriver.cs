@@ -39,3 +39,40 @@ namespace MPMovieCatalog.Tests
     }
   }
 }
+
+namespace MPMovieCatalog.Tests
+{
+  public static class Sta
+  {
+    /// <summary>Runs the code on an STA thread, as the program's UI thread is, and rethrows.</summary>
+    public static void Run(Action code)
+    {
+      System.Exception failure = null;
+      Thread thread = new Thread(() =>
+      {
+        try { code(); }
+        catch (System.Exception e) { failure = e; }
+      });
+      thread.SetApartmentState(ApartmentState.STA);
+      thread.Start();
+      Assert.True(thread.Join(120000), "the UI code did not finish");
+      if (failure != null) throw new System.Exception("UI code failed", failure);
+    }
+
+    /// <summary>Reads a private field of a form.</summary>
+    public static T Get<T>(object target, string name)
+    {
+      return (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+    }
+
+    /// <summary>Calls a private method of a form.</summary>
+    public static object Call(object target, string name, params object[] args)
+    {
+      foreach (System.Reflection.MethodInfo method in target.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+      {
+        if (method.Name == name && method.GetParameters().Length == args.Length) return method.Invoke(target, args);
+      }
+      throw new MissingMethodException(name);
+    }
+  }
+}

@@ -35,6 +35,10 @@ namespace MPMovieCatalog.Tests
       File.WriteAllText(Config.GetFile(Config.Dir.Config, "MPMovieCatalog.xml"),
         "<profile><section name=\"default\"><entry name=\"port\">" + Port + "</entry></section></profile>");
 
+      LinkBesideStartupPath("language");
+      LinkBesideStartupPath("templates");
+      LinkBesideStartupPath("scripts");
+
       MediaPortal.Program.CreateDatabase(Config.GetFile(Config.Dir.Database, "VideoDatabaseV5.db3"));
       new MPMovieCatalogPlugin().Start();
 
@@ -44,6 +48,27 @@ namespace MPMovieCatalog.Tests
       configuration.SaveConfiguration();
       MovieServiceFactory.Initialize("localhost", Port);
       Service = MovieServiceFactory.getMovieService();
+    }
+
+    /// <summary>
+    /// The client finds its folders under Application.StartupPath, which under the test runner is
+    /// the test host's folder: link them there from the build output (an empty folder that the
+    /// client made there is replaced, and a link from another checkout re-pointed).
+    /// </summary>
+    private static void LinkBesideStartupPath(string folder)
+    {
+      string link = Path.Combine(System.Windows.Forms.Application.StartupPath, folder);
+      string target = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
+      if (Directory.Exists(link) && Directory.GetFileSystemEntries(link).Length == 0)
+      {
+        Directory.Delete(link);
+      }
+      if (Directory.Exists(target))
+      {
+        System.Diagnostics.ProcessStartInfo ln = new System.Diagnostics.ProcessStartInfo("ln", "-sfn \"" + target + "\" \"" + link + "\"");
+        ln.UseShellExecute = false;
+        System.Diagnostics.Process.Start(ln).WaitForExit();
+      }
     }
 
     public static string PictureBase64(Color color)
