@@ -195,10 +195,10 @@ namespace MPMovieCatalog.Tests
     [Fact]
     public void SetupSavesTheTypedPort()
     {
-      DialogDriver.Answer<MPMovieCatalog.Plugin.Forms.SetupForm>(() => new MPMovieCatalogPlugin().ShowPlugin(), dialog =>
+      DialogDriver.Run(() => new MPMovieCatalogPlugin().ShowPlugin(), dialog =>
       {
-        dialog.Port = "9191";
-        dialog.DialogResult = DialogResult.OK;
+        ((MPMovieCatalog.Plugin.Forms.SetupForm)dialog).Port = "9191";
+        DialogDriver.Press(dialog, "OK");
       });
 
       using (Settings settings = new Settings(Config.GetFile(Config.Dir.Config, "MPMovieCatalog.xml")))

@@ -5,6 +5,7 @@
  */
 using System;
 using System.CodeDom.Compiler;
+using System.IO;
 using System.Reflection;
 using System.Text;
 using Microsoft.CSharp;
@@ -29,7 +30,8 @@ namespace CSScriptLibrary
       }
       using (CSharpCodeProvider provider = new CSharpCodeProvider())
       {
-        CompilerResults results = provider.CompileAssemblyFromFile(parameters, scriptFile);
+        // read here, so that the file name goes through the framework's own path handling
+        CompilerResults results = provider.CompileAssemblyFromSource(parameters, File.ReadAllText(scriptFile));
         if (results.Errors.HasErrors)
         {
           StringBuilder message = new StringBuilder("Script compile error:");

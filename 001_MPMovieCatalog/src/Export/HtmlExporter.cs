@@ -177,7 +177,9 @@ namespace MPMovieCatalog.Export
             //save image
             MemoryStream stream = new MemoryStream(Convert.FromBase64String(movie.Picture));
             Bitmap image = new Bitmap(stream);
-            image.Save(movie.PictureFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+            // Saved through a FileStream, whose path Mono maps like the others; its native image
+            // writer does not.
+            using (FileStream file = File.Create(movie.PictureFileName)) image.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
 
             //if thumbnail size is valid, save thumb image
             if (ThumbSize > 0)
@@ -185,7 +187,7 @@ namespace MPMovieCatalog.Export
               // Width is fixed at ThumbSize and the height keeps the aspect ratio: a 400x600
               // picture at ThumbSize 100 gives a 100x150 thumbnail.
               System.Drawing.Image thumbnailImage = image.GetThumbnailImage(ThumbSize, ThumbSize * image.Height / image.Width, dummyCallBack, IntPtr.Zero);
-              thumbnailImage.Save(movie.Thumb, System.Drawing.Imaging.ImageFormat.Jpeg);
+              using (FileStream file = File.Create(movie.Thumb)) thumbnailImage.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
           }
         }

@@ -164,7 +164,7 @@ namespace MPMovieCatalog.Forms
                 {
                     // With nothing selected, id 0 is passed so the query gets a non-empty list
                     // instead of the null that means all movies.
-                    movieIds.Add(0);
+                    movieIds.Add(0L);
                 }
             }
             

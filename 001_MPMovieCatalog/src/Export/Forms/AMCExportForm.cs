@@ -157,7 +157,7 @@ namespace MPMovieCatalog.Export.Forms
         {
           // With the selected option checked but nothing selected, the list holds a single 0
           // instead of being empty.
-          arrayIds.Add(0);
+          arrayIds.Add(0L);
         }
       }
 

@@ -336,7 +336,7 @@ namespace MPMovieCatalog.Export.Forms
 				{
 					// Create a dummy ID that doesn't exist and will not return any items
 					// This prevents the service returning all when nothing is selected
-					movieIds.Add(0);
+					movieIds.Add(0L);
 				}
 			}
 			
@@ -418,7 +418,7 @@ namespace MPMovieCatalog.Export.Forms
 			// Execute the export job
 			HtmlExporter exporter = new HtmlExporter(movies,
 					(HtmlListType)GetSelectedIndex(m_listTypeButtonGroup),
-					12,
+					(int)itemsPerPageUpDown.Value,
 					folderTextBox.Text,
 			        indexFileNameTextBox.Text,
 					overwriteCheckBox.Checked,

@@ -186,7 +186,7 @@ namespace MPMovieCatalog.Export.Forms
         {
           // Selected mode with nothing selected sends a list holding only id 0, so the list passed
           // on is never empty. With "All movies" checked, ids stays null.
-          ids.Add(0);
+          ids.Add(0L);
       }
       }
 
