@@ -86,6 +86,11 @@ namespace MPMovieCatalog.Tests
     /// <summary>Runs the code on the tests' one STA thread, as the program's UI thread is, and rethrows.</summary>
     public static void Run(Action code)
     {
+      if (Thread.CurrentThread == s_thread)
+      {
+        code();
+        return;
+      }
       lock (s_work)
       {
         if (s_thread == null)

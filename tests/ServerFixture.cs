@@ -48,6 +48,8 @@ namespace MPMovieCatalog.Tests
       configuration.SaveConfiguration();
       MovieServiceFactory.Initialize("localhost", Port);
       Service = MovieServiceFactory.getMovieService();
+
+      StartPictureServer();
     }
 
     /// <summary>
@@ -69,6 +71,34 @@ namespace MPMovieCatalog.Tests
         ln.UseShellExecute = false;
         System.Diagnostics.Process.Start(ln).WaitForExit();
       }
+    }
+
+    public const string PictureServer = "http://127.0.0.1:18091/";
+
+    /// <summary>
+    /// The pictures of the grabber script and the answers of the cover-art sites, on loopback:
+    /// any .png path is a picture, and a site's search answers with picture URLs, a line each.
+    /// </summary>
+    private static void StartPictureServer()
+    {
+      System.Net.HttpListener listener = new System.Net.HttpListener();
+      listener.Prefixes.Add(PictureServer);
+      listener.Start();
+      System.Threading.Thread thread = new System.Threading.Thread(() =>
+      {
+        while (listener.IsListening)
+        {
+          System.Net.HttpListenerContext context = listener.GetContext();
+          string path = context.Request.Url.AbsolutePath;
+          byte[] answer = path.EndsWith(".png")
+            ? Convert.FromBase64String(PictureBase64(Color.Orange))
+            : System.Text.Encoding.UTF8.GetBytes(PictureServer + path.Trim('/') + "1.png\n" + PictureServer + path.Trim('/') + "2.png\n");
+          context.Response.OutputStream.Write(answer, 0, answer.Length);
+          context.Response.Close();
+        }
+      });
+      thread.IsBackground = true;
+      thread.Start();
     }
 
     public static string PictureBase64(Color color)

@@ -1,0 +1,173 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using MPMovieCatalog.Configuration;
+using MPMovieCatalog.Configuration.Sections;
+using MPMovieCatalog.Domain;
+using MPMovieCatalog.Forms;
+using MPMovieCatalog.Service;
+using MPMovieCatalog.Util;
+using Xunit;
+
+namespace MPMovieCatalog.Tests
+{
+  [Collection("server")]
+  public class GrabberTests
+  {
+    private readonly ServerFixture m_fixture;
+
+    public GrabberTests(ServerFixture fixture)
+    {
+      m_fixture = fixture;
+    }
+
+    /// <summary>The test script, chosen in the Options as a user does.</summary>
+    public static void ChooseLocalGrabber()
+    {
+      ConfigurationWrapper config = new ConfigurationWrapper();
+      ScriptFile script = new ScriptFile();
+      script.FileName = "LocalGrabber";
+      script.Name = "Local movies";
+      script.Language = "EN";
+      script.Limit = 10;
+      config.ScriptSection.Scripts = new ArrayList(new object[] { script });
+      config.SaveConfiguration();
+    }
+
+    [Fact]
+    public void OptionsSaveScriptsAndPortAndReconnect()
+    {
+      ConfigurationWrapper reset = new ConfigurationWrapper();
+      reset.ScriptSection.Scripts = new ArrayList();
+      reset.SaveConfiguration();
+      List<string> messages = new List<string>();
+
+      try
+      {
+        Sta.Run(() =>
+        {
+          using (ApplicationForm main = new ApplicationForm())
+          {
+            main.Show();
+            DialogDriver.Run(() => main.ChangeSettings(null, null), dialog =>
+            {
+              if (dialog is ConfigurationForm)
+              {
+                Assert.Equal("localhost", Sta.Get<TextBox>(dialog, "hostTextBox").Text);
+                Assert.Equal(ServerFixture.Port, Sta.Get<NumericUpDown>(dialog, "portUpDown").Value);
+                Sta.Get<TabControl>(dialog, "sectionsTabControl").SelectedIndex = 1;
+                Application.DoEvents();
+                ScriptSectionForm scripts = Sta.Get<ScriptSectionForm>(dialog, "scriptSectionForm");
+                ComboBox available = Sta.Get<ComboBox>(scripts, "availScriptsComboBox");
+                Assert.Equal("LocalGrabber (Local movies - EN)", Assert.Single(available.Items).ToString());
+                available.SelectedIndex = 0;
+                Sta.Get<Button>(scripts, "addScriptButton").PerformClick();
+                Sta.Get<NumericUpDown>(dialog, "portUpDown").Value = 1;
+                DialogDriver.Press(dialog, "OK");
+              }
+              else if (dialog.GetType().Name.Contains("MessageBox"))
+              {
+                foreach (System.Reflection.FieldInfo field in dialog.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+                {
+                  if (field.FieldType == typeof(string)) messages.Add((string)field.GetValue(dialog));
+                }
+              }
+            });
+          }
+        });
+
+        // a wrong port shows the connection message
+        Assert.Contains(ResourceUtils.GetString("main", 7), messages);
+        ConfigurationWrapper config = new ConfigurationWrapper();
+        Assert.Equal(1, config.ConnectionSection.Port);
+        Assert.Equal("LocalGrabber", ((ScriptFile)Assert.Single(config.ScriptSection.Scripts)).FileName);
+      }
+      finally
+      {
+        ConfigurationWrapper restore = new ConfigurationWrapper();
+        restore.ConnectionSection.Port = ServerFixture.Port;
+        restore.SaveConfiguration();
+        MovieServiceFactory.Initialize("localhost", ServerFixture.Port);
+      }
+    }
+
+    [Fact]
+    public void SearchFillsTheEditFormFromTheChosenMatch()
+    {
+      ChooseLocalGrabber();
+      MovieInfo found = null;
+
+      DialogDriver.Run(() =>
+      {
+        using (EditForm edit = new EditForm())
+        {
+          edit.AvailableGenres = m_fixture.Service.FindAvailableGenres(0);
+          edit.AvailableActors = m_fixture.Service.FindAvailableActors(0);
+          edit.Data = new MovieInfo();
+          edit.ShowDialog();
+          found = edit.Data;
+        }
+      }, dialog =>
+      {
+        if (dialog is EditForm)
+        {
+          Sta.Get<TextBox>(dialog, "titleTextBox").Text = "Heat (1995) DVDRip";
+          DialogDriver.Press(dialog, "Search");
+          DialogDriver.Press(dialog, "Cancel");
+        }
+        else if (dialog is SearchMovieForm)
+        {
+          ListView matches = Sta.Get<ListView>(dialog, "moviesListView");
+          Assert.Equal(2, matches.Items.Count);
+          Assert.Equal("Heathers (1989)", matches.Items[1].Text);
+          Assert.Equal("LocalGrabber (Local movies - EN)", matches.Items[0].SubItems[1].Text);
+          DialogDriver.Press(dialog, "OK");
+        }
+      });
+
+      Assert.Equal("Heat", found.Title);
+      Assert.Equal("1995", found.Year);
+      Assert.Equal("Michael Mann", found.Director);
+      Assert.Equal("Al Pacino; Robert De Niro", found.ActorsAsString);
+      Assert.Equal("Crime; Drama", found.GenresAsString);
+      Assert.Equal("Two men on both sides of the law.", found.Description);
+      Assert.Equal("tt0113277", found.IMDBNumber);
+      Assert.True(new FileInfo(found.PictureFileName).Length > 0);
+    }
+
+    [Fact]
+    public void CoverArtsComeFromTheConfiguredAddressOnly()
+    {
+      ChooseLocalGrabber();
+      FetchedMovie movie = FetcherUtils.FindMovie("The Thing")["LocalGrabber (Local movies - EN)"][0];
+
+      System.Environment.SetEnvironmentVariable("MPMC_COVERART_URL", null);
+      Assert.Empty(FetcherUtils.FindMovieCoverArts(movie));
+
+      System.Environment.SetEnvironmentVariable("MPMC_COVERART_URL", ServerFixture.PictureServer);
+      try
+      {
+        List<MoviePicture> pictures = FetcherUtils.FindMovieCoverArts(movie);
+        Assert.Equal(6, pictures.Count);
+        Assert.Equal("IMP Awards Picture 1", pictures[0].Title);
+        Assert.Equal(ServerFixture.PictureServer + "impawards1.png", pictures[0].URL);
+        Assert.Equal(ServerFixture.PictureServer + "tmdb2.png", pictures[5].URL);
+      }
+      finally
+      {
+        System.Environment.SetEnvironmentVariable("MPMC_COVERART_URL", null);
+      }
+    }
+
+    [Theory]
+    [InlineData("The.Matrix.1999.DVDRip.XviD-GRP", "the matrix 1999 ")]
+    [InlineData("Heat (1995) [Director's Cut]", "heat")]
+    [InlineData("Up (09) ", "up (09)")]
+    [InlineData("Alien_CD1", "alien ")]
+    public void SearchStringIsCleanedOfTagsAndBrackets(string title, string expected)
+    {
+      Assert.Equal(expected, typeof(FetcherUtils).GetMethod("GetSearchString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { title }));
+    }
+  }
+}
