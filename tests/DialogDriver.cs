@@ -34,7 +34,7 @@ namespace MPMovieCatalog.Tests
               try
               {
                 answer(shown);
-                if (shown.GetType().Name.Contains("MessageBox") && shown.Visible) Press(shown, null);
+                if (IsMessageBox(shown) && shown.Visible) Press(shown, null);
               }
               catch (System.Exception e)
               {
@@ -49,6 +49,11 @@ namespace MPMovieCatalog.Tests
         finally { timer.Dispose(); }
       });
       if (failure != null) throw new System.Exception("dialog failed", failure);
+    }
+
+    public static bool IsMessageBox(Form form)
+    {
+      return form.GetType().Name.Contains("MessageBox");
     }
 
     private static IEnumerable<Form> EnumerateForms()

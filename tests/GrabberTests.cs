@@ -66,7 +66,7 @@ namespace MPMovieCatalog.Tests
                 Sta.Get<NumericUpDown>(dialog, "portUpDown").Value = 1;
                 DialogDriver.Press(dialog, "OK");
               }
-              else if (dialog.GetType().Name.Contains("MessageBox"))
+              else if (DialogDriver.IsMessageBox(dialog))
               {
                 foreach (System.Reflection.FieldInfo field in dialog.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
                 {

@@ -461,6 +461,8 @@ namespace MPMovieCatalog.Forms {
     /// </summary>
     private void RefreshBindingSource() {
       Reference reference = referenceComboBox.SelectedItem as Reference;
+      // Mono's grid moves to its old current row in the new list, which may be shorter.
+      bindingSource.DataSource = null;
       bindingSource.DataSource = new SortableBindingList<ReferenceItem>(reference.SelectDelegate());
 
       addButton.Enabled = true;
