@@ -242,6 +242,8 @@ namespace MPMovieCatalog.Forms
                     auxFiles.Add(new ImportFile(file));
                 }
 
+                // Mono's grid reports the old selected rows, already unbound, while it clears them.
+                filesGridView.ClearSelection();
                 // The sortable wrapper lets the grid's column headers sort the rows.
                 IBindingList bindingList = new SortableBindingList<ImportFile>(auxFiles);
                 bindingSource.DataSource = bindingList;

@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using MPMovieCatalog.Domain;
+using MPMovieCatalog.Forms;
+using MPMovieCatalog.Util;
+using Xunit;
+
+namespace MPMovieCatalog.Tests
+{
+  [Collection("server")]
+  public class ImportTests
+  {
+    private readonly ServerFixture m_fixture;
+
+    public ImportTests(ServerFixture fixture)
+    {
+      m_fixture = fixture;
+    }
+
+    private static List<string> Names(BindingSource files)
+    {
+      List<string> names = new List<string>();
+      foreach (object file in files) names.Add((string)file.GetType().GetProperty("Name").GetValue(file, null));
+      return names;
+    }
+
+    [Fact]
+    public void NewFilesAreSearchedPreviewedAndAdded()
+    {
+      GrabberTests.ChooseLocalGrabber();
+      string folder = Path.Combine(m_fixture.ShareDir, "Import");
+      Directory.CreateDirectory(folder);
+      File.WriteAllText(Path.Combine(folder, "The Thing.avi"), "movie");
+      File.WriteAllText(Path.Combine(folder, "Heathers.mkv"), "movie");
+      File.WriteAllText(Path.Combine(folder, "Unknown Film.mkv"), "movie");
+      List<string> before = null, after = null;
+      int coverArts = 0;
+      System.Environment.SetEnvironmentVariable("MPMC_COVERART_URL", ServerFixture.PictureServer);
+
+      try
+      {
+        Sta.Run(() =>
+        {
+          using (ApplicationForm main = new ApplicationForm())
+          {
+            main.Show();
+            DialogDriver.Run(() => Sta.Call(main, "ImportFiles", null, System.EventArgs.Empty), dialog =>
+            {
+              if (!(dialog is ImportFilesForm)) return;
+              BindingSource files = Sta.Get<BindingSource>(dialog, "bindingSource");
+              before = Names(files);
+              Sta.Get<ToolStripButton>(dialog, "searchToolButton").PerformClick();
+
+              // the preview of the first row's match, with its cover arts; choosing one downloads it
+              DataGridView grid = Sta.Get<DataGridView>(dialog, "filesGridView");
+              grid.Rows[before.IndexOf("The Thing.avi")].Selected = true;
+              ToolStrip toolStrip = Sta.Get<ToolStrip>(dialog, "toolStrip");
+              Sta.Get<ToolStripButton>(dialog, "previewToolButton").Checked = true;
+              for (int i = 0; i < 200 && !toolStrip.Enabled; i++)
+              {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+              }
+              ComboBox covers = Sta.Get<ComboBox>(dialog, "coverArtComboBox");
+              coverArts = covers.Items.Count;
+              covers.SelectedIndex = 1;
+              Sta.Call(dialog, "CoverArtComboBoxSelectionChangeCommitted", covers, System.EventArgs.Empty);
+
+              Sta.Get<ToolStripButton>(dialog, "addSelectedToolButton").PerformClick();
+              after = Names(files);
+              dialog.Close();
+            });
+          }
+        });
+      }
+      finally
+      {
+        System.Environment.SetEnvironmentVariable("MPMC_COVERART_URL", null);
+      }
+
+      Assert.Contains("The Thing.avi", before);
+      Assert.Contains("Heathers.mkv", before);
+      // the default picture and the six found ones
+      Assert.Equal(7, coverArts);
+      Assert.DoesNotContain("The Thing.avi", after);
+      Assert.DoesNotContain("Heathers.mkv", after);
+      Assert.Contains("Unknown Film.mkv", after);
+
+      MovieInfo thing = null;
+      foreach (MovieInfo movie in m_fixture.Service.FindMovieInfoByIds(null)) if (movie.Title == "The Thing") thing = movie;
+      Assert.Equal("John Carpenter", thing.Director);
+      Assert.Equal("The Thing.avi", ((ShareFile)Assert.Single(thing.Files)).Name);
+      Assert.NotNull(thing.Picture);
+    }
+  }
+}
