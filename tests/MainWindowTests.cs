@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -72,6 +73,71 @@ namespace MPMovieCatalog.Tests
       Column column = (Column)new ConfigurationWrapper().GUISection.Columns[0];
       Assert.Equal(Fields.Title, column.Field);
       Assert.Equal(123, column.Width);
+    }
+
+    private static ToolStripMenuItem Item(ToolStripMenuItem menu, string text)
+    {
+      foreach (ToolStripMenuItem item in menu.DropDownItems) if (item.Text == text) return item;
+      return null;
+    }
+
+    [Fact]
+    public void LanguageTemplateAndColumnsAreSwitchedAndKept()
+    {
+      List<string> seen = new List<string>();
+      try
+      {
+        Sta.Run(() =>
+        {
+          using (ApplicationForm form = new ApplicationForm())
+          {
+            form.Show();
+            ToolStripMenuItem languages = Sta.Get<ToolStripMenuItem>(form, "languageMenuItem");
+            Assert.True(Item(languages, "English").Checked);
+            Item(languages, "Deutsch").PerformClick();
+            seen.Add(Sta.Get<ToolStripMenuItem>(form, "fileMenuItem").Text);
+            seen.Add(Sta.Get<ToolStripMenuItem>(form, "exitMenuItem").Text);
+
+            Item(Sta.Get<ToolStripMenuItem>(form, "templatesMenuItem"), "Test view").PerformClick();
+
+            DialogDriver.Run(() => Sta.Call(form, "columnsButton_Click", null, System.EventArgs.Empty), dialog =>
+            {
+              if (!(dialog is FieldsForm)) return;
+              FieldsForm fields = (FieldsForm)dialog;
+              Assert.Equal(Fields.Title, Assert.Single(fields.SelectedFields));
+              ListBox available = Sta.Get<ListBox>(dialog, "availableListBox");
+              available.SelectedItem = Fields.Year;
+              Sta.Get<Button>(dialog, "addButton").PerformClick();
+              available.SelectedItem = Fields.IsWatched;
+              Sta.Get<Button>(dialog, "addButton").PerformClick();
+              Sta.Get<Button>(dialog, "upButton").PerformClick();
+              DialogDriver.Press(dialog, "OK");
+            });
+            foreach (DataGridViewColumn column in Sta.Get<DataGridView>(form, "movieGrid").Columns) seen.Add(column.Name + " " + column.GetType().Name);
+            form.Close();
+          }
+        });
+
+        Assert.Equal("&Datei", seen[0]);
+        Assert.Equal("E&xit", seen[1]);
+        Assert.Equal(new string[] { "Title DataGridViewTextBoxColumn", "IsWatched DataGridViewCheckBoxColumn", "Year DataGridViewTextBoxColumn" }, seen.GetRange(2, 3));
+        ConfigurationWrapper config = new ConfigurationWrapper();
+        Assert.Equal("Deutsch", config.GUISection.Language);
+        Assert.Equal(3, config.GUISection.Columns.Count);
+        MovieInfo movie = new MovieInfo();
+        movie.Title = "Solaris";
+        movie.IMDBRating = "8";
+        Assert.Contains("Test view of Solaris", TemplateUtils.TransformMovie(movie, null));
+      }
+      finally
+      {
+        ConfigurationWrapper config = new ConfigurationWrapper();
+        config.GUISection.Language = "English";
+        config.GUISection.Template = "view_item_details_aqua2";
+        config.GUISection.Columns = new ArrayList(new Column[] { new Column(Fields.Title, 0) });
+        config.SaveConfiguration();
+        ResourceUtils.SetCurrentLanguage("English");
+      }
     }
 
     [Fact]

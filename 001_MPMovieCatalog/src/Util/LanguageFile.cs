@@ -24,17 +24,17 @@ namespace MPMovieCatalog.Util {
     }
 
     /// <summary>
-    /// Returns null when the section or the string is missing.
+    /// Returns "" when the section or the string is missing.
     /// </summary>
     public string GetString(string sectionName, string id) {
       Dictionary<string, string> section = GetSection(sectionName);
-      string text = null;
+      string text;
 
-      if (section != null) {
-        section.TryGetValue(id, out text);
+      if (section != null && section.TryGetValue(id, out text)) {
+        return text;
       }
 
-      return text;
+      return "";
     }
 
     /// <summary>
