@@ -180,6 +180,75 @@ namespace MPMovieCatalog.Tests
     }
 
     [Fact]
+    public void HtmlExportSingleListOfThumbnails()
+    {
+      ArrayList movies = StoreMovies();
+
+      DialogDriver.Run(() =>
+      {
+        using (HTMLExportForm form = new HTMLExportForm())
+        {
+          form.SelectedMovies = movies;
+          form.ShowDialog();
+        }
+      }, dialog =>
+      {
+        if (!(dialog is HTMLExportForm)) return;
+        Sta.Get<TextBox>(dialog, "folderTextBox").Text = m_folder;
+        Sta.Get<TextBox>(dialog, "indexFileNameTextBox").Text = "all.html";
+        Sta.Get<RadioButton>(dialog, "selectedMoviesRadioButton").Checked = true;
+        Sta.Get<RadioButton>(dialog, "singleListRadioButton").Checked = true;
+        Sta.Get<RadioButton>(dialog, "customizeIndexTemplateRadioButton").Checked = true;
+        Sta.Get<RadioButton>(dialog, "customThumbLayoutRadioButton").Checked = true;
+        Sta.Get<NumericUpDown>(dialog, "columnsUpDown").Value = 2;
+        Sta.Get<CheckBox>(dialog, "showDescriptionCheckBox").Checked = true;
+        Sta.Get<CheckBox>(dialog, "createDetailsCheckBox").Checked = false;
+        Sta.Get<CheckBox>(dialog, "openIndexPageCheckBox").Checked = false;
+        DialogDriver.Press(dialog, "Export");
+      });
+
+      XmlDocument index = new XmlDocument();
+      index.Load(Path.Combine(m_folder, "all.html"));
+      Assert.Equal(2, index.SelectNodes("//table/tr").Count);
+      Assert.Equal(3, index.SelectNodes("//td[@class='thumb']").Count);
+      Assert.Equal("images/" + ((MovieInfo)movies[0]).Id + "t.jpg", ((XmlElement)index.SelectSingleNode("//img")).GetAttribute("src"));
+      Assert.Null(index.SelectSingleNode("//a[starts-with(@href, 'details/')]"));
+      Assert.Contains("First line", index.OuterXml);
+    }
+
+    [Fact]
+    public void ExportsWarnOnAnEmptyFileOrFolderName()
+    {
+      List<string> warnings = new List<string>();
+      foreach (System.Func<Form> create in new System.Func<Form>[] { () => new TextExportForm(), () => new HTMLExportForm(), () => new AMCExportForm() })
+      {
+        Form export = null;
+        DialogDriver.Run(() =>
+        {
+          using (export = create()) export.ShowDialog();
+        }, dialog =>
+        {
+          if (dialog == export)
+          {
+            foreach (string name in new string[] { "fileTextBox", "folderTextBox" })
+            {
+              System.Reflection.FieldInfo box = dialog.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+              if (box != null) ((TextBox)box.GetValue(dialog)).Text = "";
+            }
+            DialogDriver.Press(dialog, "Export");
+            Assert.True(dialog.Visible);
+            DialogDriver.Press(dialog, "Cancel");
+          }
+          else if (DialogDriver.IsMessageBox(dialog))
+          {
+            warnings.Add(dialog.Text);
+          }
+        });
+      }
+      Assert.Equal(new string[] { "Warning", "Warning", "Warning" }, warnings);
+    }
+
+    [Fact]
     public void HtmlExportByFirstLetterWithTemplatesNamesPagesByLetter()
     {
       ArrayList movies = StoreMovies();
