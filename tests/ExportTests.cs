@@ -86,6 +86,39 @@ namespace MPMovieCatalog.Tests
     }
 
     [Fact]
+    public void SelectedMoviesWithNoneSelectedExportNothing()
+    {
+      StoreMovies();
+      string file = Path.Combine(m_folder, "none.txt");
+      List<string> messages = new List<string>();
+
+      DialogDriver.Run(() =>
+      {
+        using (TextExportForm form = new TextExportForm())
+        {
+          form.SelectedMovies = new ArrayList();
+          form.ShowDialog();
+        }
+      }, dialog =>
+      {
+        if (dialog is TextExportForm)
+        {
+          Sta.Get<TextBox>(dialog, "fileTextBox").Text = file;
+          Sta.Get<RadioButton>(dialog, "selectedMoviesRadioButton").Checked = true;
+          Sta.Get<CheckBox>(dialog, "fieldNamesCheckBox").Checked = false;
+          DialogDriver.Press(dialog, "Export");
+        }
+        else if (DialogDriver.IsMessageBox(dialog))
+        {
+          messages.Add(dialog.Text);
+        }
+      });
+
+      Assert.Equal(new string[] { "Information" }, messages);
+      Assert.Equal("", File.ReadAllText(file));
+    }
+
+    [Fact]
     public void TextExporterKeepsLineBreaksWhenAskedAndUsesTheEncoding()
     {
       ArrayList movies = StoreMovies();
