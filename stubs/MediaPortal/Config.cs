@@ -17,7 +17,7 @@ namespace MediaPortal.Configuration
       Thumbs
     }
 
-    public static string BasePath
+    private static string BasePath
     {
       get
       {
@@ -26,7 +26,7 @@ namespace MediaPortal.Configuration
       }
     }
 
-    public static string GetFolder(Dir dir)
+    internal static string GetFolder(Dir dir)
     {
       string folder = dir == Dir.Thumbs ? Path.Combine(BasePath, "thumbs") : BasePath;
       Directory.CreateDirectory(folder);

@@ -10,17 +10,18 @@ namespace MPMovieCatalog.Util
     /// </summary>
     public class Field
     {
+        private readonly string m_xmlPath;
+
         public Field(string name, string dataPropertyName, string xmlPath, string format)
         {
             Name = name;
             DataPropertyName = dataPropertyName;
-            XmlPath = xmlPath;
+            m_xmlPath = xmlPath;
             Format = format;
         }
 
         public string Name { get; private set; }
         public string DataPropertyName { get; private set; }
-        public string XmlPath { get; private set; }
         public string Format { get; private set; }
 
         /// <summary>
@@ -41,7 +42,7 @@ namespace MPMovieCatalog.Util
         /// </summary>
         public string TemplateValue
         {
-            get { return string.Format("<td><xsl:for-each select=\"{0}\"><xsl:if test=\"position() &gt; 1\">, </xsl:if><xsl:value-of select=\".\"/></xsl:for-each></td>", XmlPath); }
+            get { return string.Format("<td><xsl:for-each select=\"{0}\"><xsl:if test=\"position() &gt; 1\">, </xsl:if><xsl:value-of select=\".\"/></xsl:for-each></td>", m_xmlPath); }
         }
 
         public override string ToString()
