@@ -42,6 +42,7 @@ namespace MPMovieCatalog.Tests
       reset.ScriptSection.Scripts = new ArrayList();
       reset.SaveConfiguration();
       List<string> messages = new List<string>();
+      int rows = -1;
 
       try
       {
@@ -74,14 +75,22 @@ namespace MPMovieCatalog.Tests
                 }
               }
             });
+            // the right port again: the client reconnects and lists the movies
+            DialogDriver.Run(() => main.ChangeSettings(null, null), dialog =>
+            {
+              if (!(dialog is ConfigurationForm)) return;
+              Sta.Get<NumericUpDown>(dialog, "portUpDown").Value = ServerFixture.Port;
+              DialogDriver.Press(dialog, "OK");
+            });
+            rows = Sta.Get<DataGridView>(main, "movieGrid").Rows.Count;
           }
         });
 
         // a wrong port shows the connection message
         Assert.Contains(ResourceUtils.GetString("main", 7), messages);
         ConfigurationWrapper config = new ConfigurationWrapper();
-        Assert.Equal(1, config.ConnectionSection.Port);
         Assert.Equal("LocalGrabber", ((ScriptFile)Assert.Single(config.ScriptSection.Scripts)).FileName);
+        Assert.Equal(m_fixture.Service.FindMovieInfoByIds(null).Count, rows);
       }
       finally
       {

@@ -12,6 +12,7 @@ namespace MPMovieCatalog.Configuration
   public class ConfigurationForm : Form
   {
     private ConfigurationWrapper m_configuration = new ConfigurationWrapper();
+    private bool m_scriptsShown;
 
     private TabControl sectionsTabControl;
     private ConfigurationFormSection connectionSectionForm;
@@ -33,7 +34,11 @@ namespace MPMovieCatalog.Configuration
     {
       m_configuration.ConnectionSection.Host = hostTextBox.Text;
       m_configuration.ConnectionSection.Port = portUpDown.Value;
-      m_configuration.ScriptSection.Scripts = scriptSectionForm.Scripts;
+      // The scripts page fills its list when it is first shown; until then the section is as loaded.
+      if (m_scriptsShown)
+      {
+        m_configuration.ScriptSection.Scripts = scriptSectionForm.Scripts;
+      }
       m_configuration.SaveConfiguration();
     }
 
@@ -50,6 +55,7 @@ namespace MPMovieCatalog.Configuration
       this.sectionsTabControl = new TabControl();
       this.connectionSectionForm = new ConfigurationFormSection(ResourceUtils.GetString("options", 1));
       this.scriptSectionForm = new ScriptSectionForm(m_configuration.ScriptSection);
+      this.scriptSectionForm.Load += delegate { m_scriptsShown = true; };
       this.hostTextBox = new TextBox();
       this.portUpDown = new NumericUpDown();
       this.okButton = new Button();

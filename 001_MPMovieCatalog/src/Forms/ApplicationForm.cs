@@ -891,6 +891,8 @@ namespace MPMovieCatalog.Forms
       try
       {
         MovieServiceFactory.Initialize(connection.Host, connection.Port);
+        // A grid unbound by an earlier failure is bound again once the server answers.
+        bindingSource.DataSource = m_moviesView;
       }
       catch
       {
