@@ -171,11 +171,9 @@ namespace MPMovieCatalog.Tests
       Assert.Equal(3, xml.SelectNodes("//Movie").Count);
     }
 
-    [Fact]
-    public void HtmlExportWritesPagedIndexLinkedToDetails()
+    /// <summary>The HTML export dialog's custom layout for the selected movies into the test folder.</summary>
+    private void ExportHtml(ArrayList movies, string indexFileName, System.Action<Form> layout)
     {
-      ArrayList movies = StoreMovies();
-
       DialogDriver.Run(() =>
       {
         using (HTMLExportForm form = new HTMLExportForm())
@@ -187,15 +185,26 @@ namespace MPMovieCatalog.Tests
       {
         if (!(dialog is HTMLExportForm)) return;
         Sta.Get<TextBox>(dialog, "folderTextBox").Text = m_folder;
-        Sta.Get<TextBox>(dialog, "indexFileNameTextBox").Text = "index.html";
+        Sta.Get<TextBox>(dialog, "indexFileNameTextBox").Text = indexFileName;
         Sta.Get<RadioButton>(dialog, "selectedMoviesRadioButton").Checked = true;
+        Sta.Get<RadioButton>(dialog, "customizeIndexTemplateRadioButton").Checked = true;
+        Sta.Get<CheckBox>(dialog, "openIndexPageCheckBox").Checked = false;
+        layout(dialog);
+        DialogDriver.Press(dialog, "Export");
+      });
+    }
+
+    [Fact]
+    public void HtmlExportWritesPagedIndexLinkedToDetails()
+    {
+      ArrayList movies = StoreMovies();
+
+      ExportHtml(movies, "index.html", dialog =>
+      {
         Sta.Get<RadioButton>(dialog, "pagedListRadioButton").Checked = true;
         Sta.Get<NumericUpDown>(dialog, "itemsPerPageUpDown").Value = 2;
-        Sta.Get<RadioButton>(dialog, "customizeIndexTemplateRadioButton").Checked = true;
         Sta.Get<RadioButton>(dialog, "customListLayoutRadioButton").Checked = true;
         Sta.Get<CheckBox>(dialog, "createDetailsCheckBox").Checked = true;
-        Sta.Get<CheckBox>(dialog, "openIndexPageCheckBox").Checked = false;
-        DialogDriver.Press(dialog, "Export");
       });
 
       long first = ((MovieInfo)movies[0]).Id;
@@ -217,27 +226,13 @@ namespace MPMovieCatalog.Tests
     {
       ArrayList movies = StoreMovies();
 
-      DialogDriver.Run(() =>
+      ExportHtml(movies, "all.html", dialog =>
       {
-        using (HTMLExportForm form = new HTMLExportForm())
-        {
-          form.SelectedMovies = movies;
-          form.ShowDialog();
-        }
-      }, dialog =>
-      {
-        if (!(dialog is HTMLExportForm)) return;
-        Sta.Get<TextBox>(dialog, "folderTextBox").Text = m_folder;
-        Sta.Get<TextBox>(dialog, "indexFileNameTextBox").Text = "all.html";
-        Sta.Get<RadioButton>(dialog, "selectedMoviesRadioButton").Checked = true;
         Sta.Get<RadioButton>(dialog, "singleListRadioButton").Checked = true;
-        Sta.Get<RadioButton>(dialog, "customizeIndexTemplateRadioButton").Checked = true;
         Sta.Get<RadioButton>(dialog, "customThumbLayoutRadioButton").Checked = true;
         Sta.Get<NumericUpDown>(dialog, "columnsUpDown").Value = 2;
         Sta.Get<CheckBox>(dialog, "showDescriptionCheckBox").Checked = true;
         Sta.Get<CheckBox>(dialog, "createDetailsCheckBox").Checked = false;
-        Sta.Get<CheckBox>(dialog, "openIndexPageCheckBox").Checked = false;
-        DialogDriver.Press(dialog, "Export");
       });
 
       XmlDocument index = new XmlDocument();
