@@ -7,10 +7,6 @@ namespace MPMovieCatalog.Configuration
   /// </summary>
   public class ConfigurationFormSection : UserControl
   {
-    public ConfigurationFormSection()
-    {
-    }
-
     public ConfigurationFormSection(string text)
     {
       this.Text = text;
