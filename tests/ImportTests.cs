@@ -36,6 +36,7 @@ namespace MPMovieCatalog.Tests
       File.WriteAllText(Path.Combine(folder, "Unknown Film.mkv"), "movie");
       List<string> before = null, after = null;
       int coverArts = 0;
+      object matched = null;
       System.Environment.SetEnvironmentVariable("MPMC_COVERART_URL", ServerFixture.PictureServer);
 
       try
@@ -55,6 +56,7 @@ namespace MPMovieCatalog.Tests
               // the preview of the first row's match, with its cover arts; choosing one downloads it
               DataGridView grid = Sta.Get<DataGridView>(dialog, "filesGridView");
               grid.Rows[before.IndexOf("The Thing.avi")].Selected = true;
+              matched = grid.Rows[before.IndexOf("The Thing.avi")].Cells["matchedMoviesColumn"].FormattedValue;
               ToolStrip toolStrip = Sta.Get<ToolStrip>(dialog, "toolStrip");
               Sta.Get<ToolStripButton>(dialog, "previewToolButton").Checked = true;
               for (int i = 0; i < 200 && !toolStrip.Enabled; i++)
@@ -81,6 +83,7 @@ namespace MPMovieCatalog.Tests
 
       Assert.Contains("The Thing.avi", before);
       Assert.Contains("Heathers.mkv", before);
+      Assert.Equal("The Thing (1982)", matched);
       // the default picture and the six found ones
       Assert.Equal(7, coverArts);
       Assert.DoesNotContain("The Thing.avi", after);

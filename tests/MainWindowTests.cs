@@ -50,6 +50,7 @@ namespace MPMovieCatalog.Tests
           Assert.Equal("&File", Sta.Get<ToolStripMenuItem>(form, "fileMenuItem").Text);
 
           ToolStripTextBox filter = Sta.Get<ToolStripTextBox>(form, "filterToolTextBox");
+          Assert.Equal(100, filter.Width);
           filter.Text = "zardoz";
           Assert.Equal(1, grid.Rows.Count);
           DataGridViewCellFormattingEventArgs missing = new DataGridViewCellFormattingEventArgs(0, 0, "Zardoz", typeof(string), new DataGridViewCellStyle());

@@ -704,6 +704,8 @@ namespace MPMovieCatalog.Forms
     {
       // Required for Windows Form Designer support
       InitializeComponent();
+      // Mono's ToolStripTextBox takes the width of its empty text, 0, whatever its Size says.
+      filterToolTextBox.TextBox.MinimumSize = new Size(100, 0);
 
       // The language must be set before the menus are built and before UpdateUI, so the first
       // texts already come from the right language.

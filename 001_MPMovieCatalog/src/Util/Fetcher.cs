@@ -72,6 +72,12 @@ namespace MPMovieCatalog.Util
             }
         }
 
+        // Mono's combo box cell shows its value's ToString, not the column's DisplayMember.
+        public override string ToString()
+        {
+            return Title;
+        }
+
         #region Fields
         private MovieInfo m_movieInfo;
         private List<MoviePicture> m_moviePictures;
