@@ -6,6 +6,8 @@ using Xunit;
 
 namespace MPMovieCatalog.Tests
 {
+  // the language files are linked beside the test host by the server fixture, and the language is global
+  [Collection("server")]
   public class ConfigurationTests
   {
     [Fact]
