@@ -1,10 +1,12 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using MPMovieCatalog.Domain;
 using MPMovieCatalog.Forms;
+using MPMovieCatalog.Forms.Grid;
 using Xunit;
 
 namespace MPMovieCatalog.Tests
@@ -141,9 +143,9 @@ namespace MPMovieCatalog.Tests
           data = edit.Data;
         }
       });
-      // an empty year shows the control's minimum, an unparsable rating is stored as 0, disc 0 as none,
-      // and unchecked genres are only offers
-      Assert.Equal("1900", data.Year);
+      // an empty year shows the control's minimum and stays empty, an unparsable rating is stored as 0,
+      // disc 0 as none, and unchecked genres are only offers
+      Assert.Null(data.Year);
       Assert.Equal("0", data.IMDBRating);
       Assert.Equal("", data.DiscId);
       Assert.Empty(data.Genres);
@@ -186,6 +188,9 @@ namespace MPMovieCatalog.Tests
               ToolStripComboBox lists = Sta.Get<ToolStripComboBox>(dialog, "referenceComboBox");
               lists.SelectedIndex = 1;
               foreach (ReferenceItem item in items) seen.Add("actor " + item.Name + ":" + item.Used);
+              // Enter on a list with no items edits nothing
+              items.DataSource = new SortableBindingList<ReferenceItem>(new ArrayList());
+              Sta.Call(dialog, "referenceGridView_KeyDown", grid, new KeyEventArgs(Keys.Return));
               dialog.Close();
             }
             else if (dialog is ReferenceEditForm)
@@ -213,6 +218,28 @@ namespace MPMovieCatalog.Tests
       Assert.DoesNotContain("left Renamed", seen);
       Assert.DoesNotContain("left First new", seen);
       Assert.Contains("actor Lister:1", seen);
+    }
+
+    [Fact]
+    public void ListColumnSortPutsNullsFirstAndUnsortsToTheLoadedOrder()
+    {
+      ArrayList loaded = new ArrayList();
+      foreach (string name in new string[] { "b", null, "a" })
+      {
+        ReferenceItem item = new ReferenceItem();
+        item.Name = name;
+        loaded.Add(item);
+      }
+      IBindingList list = new SortableBindingList<ReferenceItem>(loaded);
+      int resets = 0;
+      list.ListChanged += (sender, e) => { if (e.ListChangedType == ListChangedType.Reset) resets++; };
+      System.Func<string[]> names = () => new List<ReferenceItem>((IEnumerable<ReferenceItem>)list).ConvertAll(item => item.Name).ToArray();
+
+      list.ApplySort(TypeDescriptor.GetProperties(typeof(ReferenceItem))["Name"], ListSortDirection.Ascending);
+      Assert.Equal(new string[] { null, "a", "b" }, names());
+      list.RemoveSort();
+      Assert.Equal(new string[] { "b", null, "a" }, names());
+      Assert.Equal(2, resets);
     }
   }
 }

@@ -46,6 +46,15 @@ namespace MPMovieCatalog.Tests
       return m_fixture.Service.FindMovieInfoByIds(ids);
     }
 
+    /// <summary>Types a name of no encoding into the box as a user does, where it takes typing.</summary>
+    private static void TypeEncoding(Form dialog)
+    {
+      // Mono's combo box keeps its edit field, which the list style has not, in this field
+      TextBox edit = (TextBox)typeof(ComboBox).GetField("textbox_ctrl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Sta.Get<ComboBox>(dialog, "encodingComboBox"));
+      if (edit == null) return;
+      foreach (char typed in "no such encoding") Sta.Call(edit, "OnKeyPress", new KeyPressEventArgs(typed));
+    }
+
     private static void Export(Exporter exporter)
     {
       Sta.Run(() => exporter.DoWork(new ProgressWorker(exporter)));
@@ -76,6 +85,7 @@ namespace MPMovieCatalog.Tests
         Sta.Get<RadioButton>(dialog, "doubleQuoteRadioButton").Checked = true;
         Sta.Get<RadioButton>(dialog, "replaceNewLineRadioButton").Checked = true;
         Sta.Get<CheckBox>(dialog, "fieldNamesCheckBox").Checked = true;
+        TypeEncoding(dialog);
         DialogDriver.Press(dialog, "Export");
       });
 
@@ -150,6 +160,7 @@ namespace MPMovieCatalog.Tests
         {
           Sta.Get<TextBox>(dialog, "fileTextBox").Text = file;
           Sta.Get<RadioButton>(dialog, "selectedMoviesRadioButton").Checked = true;
+          TypeEncoding(dialog);
           DialogDriver.Press(dialog, "Export");
         }
         else if (dialog.Text == "Confirm")
@@ -315,7 +326,8 @@ namespace MPMovieCatalog.Tests
       {
         if (!(dialog is PrintForm)) return;
         Sta.Get<RadioButton>(dialog, "selectedMoviesRadioButton").Checked = true;
-        Sta.Get<ComboBox>(dialog, "fontComboBox").SelectedIndex = 0;
+        // no font chosen, as when the saved one is not installed
+        Sta.Get<ComboBox>(dialog, "fontComboBox").SelectedIndex = -1;
         DialogDriver.Press(dialog, "Preview...");
         Sta.Get<RadioButton>(dialog, "selectTemplateRadioButton").Checked = true;
         Assert.Equal("print_list_aqua2", ((Template)Sta.Get<ComboBox>(dialog, "templateComboBox").SelectedItem).Name);

@@ -106,6 +106,7 @@ namespace MPMovieCatalog.Tests
     {
       ChooseLocalGrabber();
       MovieInfo found = null;
+      List<string> offered = new List<string>();
 
       DialogDriver.Run(() =>
       {
@@ -113,6 +114,10 @@ namespace MPMovieCatalog.Tests
         {
           edit.AvailableGenres = m_fixture.Service.FindAvailableGenres(0);
           edit.AvailableActors = m_fixture.Service.FindAvailableActors(0);
+          Actor mapped = new Actor();
+          mapped.Name = "Mapped Actor";
+          mapped.Id = 9001;
+          edit.AvailableActors.Add(mapped);
           edit.Data = new MovieInfo();
           edit.ShowDialog();
           found = edit.Data;
@@ -122,7 +127,12 @@ namespace MPMovieCatalog.Tests
         if (dialog is EditForm)
         {
           Sta.Get<TextBox>(dialog, "titleTextBox").Text = "Heat (1995) DVDRip";
+          // an actor mapped before the search is offered again once, as the search replaces the cast
+          ListBox available = Sta.Get<ListBox>(dialog, "availableActorsListBox");
+          available.SelectedIndex = available.FindStringExact("Mapped Actor");
+          Sta.Get<Button>(dialog, "mapActorButton").PerformClick();
           DialogDriver.Press(dialog, "Search");
+          foreach (Actor actor in available.Items) offered.Add(actor.Name);
           DialogDriver.Press(dialog, "Cancel");
         }
         else if (dialog is SearchMovieForm)
@@ -135,6 +145,7 @@ namespace MPMovieCatalog.Tests
         }
       });
 
+      Assert.Single(offered, "Mapped Actor");
       Assert.Equal("Heat", found.Title);
       Assert.Equal("1995", found.Year);
       Assert.Equal("Michael Mann", found.Director);
@@ -167,6 +178,20 @@ namespace MPMovieCatalog.Tests
       {
         System.Environment.SetEnvironmentVariable("MPMC_COVERART_URL", null);
       }
+    }
+
+    [Fact]
+    public void WebSessionSendsEveryCookieBackAndGivesUpOnEmptyAnswers()
+    {
+      WebSession session = new WebSession();
+      string data = null;
+      Assert.True(session.Retrieve(ServerFixture.PictureServer + "cookies", out data));
+      Assert.True(session.Retrieve(ServerFixture.PictureServer + "cookies", out data));
+      Assert.Equal("cookies: a=1; b=2", data);
+
+      bool retrieved = true;
+      Assert.True(System.Threading.Tasks.Task.Run(() => retrieved = session.Retrieve(ServerFixture.PictureServer + "empty", out data)).Wait(10000));
+      Assert.False(retrieved);
     }
 
     [Theory]

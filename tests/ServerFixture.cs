@@ -77,7 +77,8 @@ namespace MPMovieCatalog.Tests
 
     /// <summary>
     /// The pictures of the grabber script and the answers of the cover-art sites, on loopback:
-    /// any .png path is a picture, and a site's search answers with picture URLs, a line each.
+    /// any .png path is a picture, and a site's search answers with picture URLs, a line each;
+    /// "cookies" sets two cookies and answers with those sent, and "empty" answers nothing.
     /// </summary>
     private static void StartPictureServer()
     {
@@ -90,7 +91,10 @@ namespace MPMovieCatalog.Tests
         {
           System.Net.HttpListenerContext context = listener.GetContext();
           string path = context.Request.Url.AbsolutePath;
-          byte[] answer = path.EndsWith(".png")
+          if (path == "/cookies") context.Response.Headers.Add("Set-Cookie", "a=1,b=2");
+          byte[] answer = path == "/empty" ? new byte[0]
+            : path == "/cookies" ? System.Text.Encoding.UTF8.GetBytes("cookies: " + context.Request.Headers["Cookie"])
+            : path.EndsWith(".png")
             ? Convert.FromBase64String(PictureBase64(Color.Orange))
             : System.Text.Encoding.UTF8.GetBytes(PictureServer + path.Trim('/') + "1.png\n" + PictureServer + path.Trim('/') + "2.png\n");
           context.Response.OutputStream.Write(answer, 0, answer.Length);

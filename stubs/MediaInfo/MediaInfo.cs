@@ -17,6 +17,7 @@ namespace MediaInfoLib
     [DllImport(Library)] private static extern IntPtr MediaInfoA_Open(IntPtr handle, string fileName);
     [DllImport(Library)] private static extern IntPtr MediaInfoA_Option(IntPtr handle, string option, string value);
     [DllImport(Library)] private static extern IntPtr MediaInfoA_Inform(IntPtr handle, IntPtr reserved);
+    [DllImport(Library)] private static extern void MediaInfoA_Close(IntPtr handle);
 
     private readonly IntPtr m_handle = MediaInfoA_New();
 
@@ -34,6 +35,11 @@ namespace MediaInfoLib
     public string Inform()
     {
       return Marshal.PtrToStringAnsi(MediaInfoA_Inform(m_handle, IntPtr.Zero));
+    }
+
+    public void Close()
+    {
+      MediaInfoA_Close(m_handle);
     }
 
     ~MediaInfo()

@@ -56,9 +56,9 @@ namespace MPMovieCatalog.Export {
 				}
 			}
 
-			StreamWriter sw = new StreamWriter(FileName, false, Encoding.GetEncoding(EncodingName));
-			xmlDoc.Save(sw);
-			sw.Close();
+			using (StreamWriter sw = new StreamWriter(FileName, false, Encoding.GetEncoding(EncodingName))) {
+				xmlDoc.Save(sw);
+			}
 
 		}
 

@@ -186,9 +186,11 @@ namespace MPMovieCatalog.Export
             {
               // Width is fixed at ThumbSize and the height keeps the aspect ratio: a 400x600
               // picture at ThumbSize 100 gives a 100x150 thumbnail.
-              System.Drawing.Image thumbnailImage = image.GetThumbnailImage(ThumbSize, ThumbSize * image.Height / image.Width, dummyCallBack, IntPtr.Zero);
+              using (System.Drawing.Image thumbnailImage = image.GetThumbnailImage(ThumbSize, ThumbSize * image.Height / image.Width, dummyCallBack, IntPtr.Zero))
               using (FileStream file = File.Create(movie.Thumb)) thumbnailImage.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
+            image.Dispose();
+            stream.Dispose();
           }
         }
       }
@@ -269,8 +271,9 @@ namespace MPMovieCatalog.Export
             }
             // Must match the file naming in GenerateIndexPage: page 0 keeps the bare index name
             // and page n appends n, so with IndexFileName "index.htm" page 2 is "index2.html". The
-            // extension is always replaced with ".html".
-            string upLinkFileName = Path.GetFileNameWithoutExtension(IndexFileName) + (pageNumber > 0 ? pageNumber.ToString() : "") + ".html";
+            // extension is always replaced with ".html", except for the single list, which is
+            // written under IndexFileName as given.
+            string upLinkFileName = ListType == HtmlListType.Single ? IndexFileName : Path.GetFileNameWithoutExtension(IndexFileName) + (pageNumber > 0 ? pageNumber.ToString() : "") + ".html";
             XmlElement upLink = movieXml.CreateElement("uplink");
             navigationNode.AppendChild(upLink);
             XmlAttribute upLinkUrlAttribute = movieXml.CreateAttribute("url");

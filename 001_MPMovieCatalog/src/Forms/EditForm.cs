@@ -34,7 +34,8 @@ namespace MPMovieCatalog.Forms
                 // A disc number of 0 means no disc and is stored as an empty string. The control
                 // allows 0 to 99.
                 data.DiscId = discIdUpDown.Value > 0 ? discIdUpDown.Value.ToString () : "";
-                if (yearUpDown.Value > 0)
+                // The minimum, 1900, is what an empty year shows, so it is read back as empty.
+                if (yearUpDown.Value > yearUpDown.Minimum)
                 {
                     data.Year = yearUpDown.Value.ToString ();
 
@@ -109,7 +110,7 @@ namespace MPMovieCatalog.Forms
                     } else
                     {
                         // An empty year shows 1900, which is the control's minimum, so reading
-                        // Data afterwards yields Year "1900".
+                        // Data afterwards leaves Year empty.
                         yearUpDown.Value = 1900;
                     }
 
@@ -320,6 +321,9 @@ namespace MPMovieCatalog.Forms
                     // Keeps the current record's Id, so a search result updates this film rather
                     // than creating a new one.
                     movieInfo.Id = movieId;
+                    // The actors offered now are those of the list box, after any mapping.
+                    AvailableActors.Clear();
+                    AvailableActors.AddRange(availableActorsListBox.Items);
                     // This must run before availableActorsListBox is cleared and before Data is
                     // reassigned. It uses the current movieActorsListBox items to give the found
                     // actors their existing Ids.

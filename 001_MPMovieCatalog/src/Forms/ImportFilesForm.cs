@@ -349,7 +349,7 @@ namespace MPMovieCatalog.Forms
 
         private void FilesGridViewCellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == matchedMoviesColumn.Index)
+            if (e.ColumnIndex == m_matchedMoviesColumn.Index)
             {
                 DisplayDetails();
             }

@@ -110,7 +110,7 @@ namespace MPMovieCatalog.Forms
             ConfigurationWrapper config = new ConfigurationWrapper();
             reportTitleTextBox.Text = config.PrintSection.Title;
             // If the saved font is not installed, no item gets selected and the custom print path
-            // will fail on SelectedItem.
+            // names no font, so the browser's own is used.
             fontComboBox.SelectedItem = config.PrintSection.FontName;
             fontSizeUpDown.Value = config.PrintSection.FontSize;
             fontColorPanel.BackColor = ColorTranslator.FromHtml(config.PrintSection.FontColor);
@@ -187,13 +187,13 @@ namespace MPMovieCatalog.Forms
                 }
 
                 Dictionary<string, string> styleFormatter = new Dictionary<string, string>();
-                styleFormatter.Add("FONTNAME", fontComboBox.SelectedItem.ToString());
+                styleFormatter.Add("FONTNAME", fontComboBox.SelectedItem == null ? string.Empty : fontComboBox.SelectedItem.ToString());
                 styleFormatter.Add("FONTSIZE", fontSizeUpDown.Value.ToString());
                 styleFormatter.Add("FONTCOLOR", ColorTranslator.ToHtml(fontColorPanel.BackColor));
                 // Header font is 10% larger, rounded; size 8 gives 8.8, printed as 9.
                 styleFormatter.Add("HEADERFONTSIZE", 
                     Math.Round(
-                    int.Parse(fontSizeUpDown.Value.ToString()) * 1.1).ToString());	
+                    (double)fontSizeUpDown.Value * 1.1).ToString());	
 
                 string style = TemplateUtils.PrepareTemplate("print_template.css", styleFormatter);
 
@@ -280,7 +280,11 @@ namespace MPMovieCatalog.Forms
                     f = new Font(ff, e.Font.Size, FontStyle.Italic);
                 }
 
-                e.Graphics.DrawString(ff.Name, f, new SolidBrush(e.ForeColor), e.Bounds);
+                using (SolidBrush brush = new SolidBrush(e.ForeColor)) e.Graphics.DrawString(ff.Name, f, brush, e.Bounds);
+                if (f != e.Font)
+                {
+                    f.Dispose();
+                }
             }
 
             e.DrawFocusRectangle();

@@ -410,7 +410,7 @@ namespace MPMovieCatalog.Forms {
 
     private void referenceGridView_KeyDown(object sender, KeyEventArgs e) {
       // Marked handled so Enter opens the editor and does not also move the grid to the next row.
-      if (e.KeyCode == Keys.Return) {
+      if (e.KeyCode == Keys.Return && bindingSource.Current != null) {
         e.Handled = true;
         EditItem();
       }

@@ -221,10 +221,9 @@ namespace MPMovieCatalog.Util
                     script.Language = iIMDBMovies.GetLanguage();
                     // New scripts start with a default limit of 10 results.
                     script.Limit = 10;
-                    // FileName keeps only the base name, because GetGrabber adds the folder and
-                    // the extension back. A script found in a subfolder would therefore not
-                    // resolve there.
-                    script.FileName = Path.GetFileNameWithoutExtension(scriptFile.Name);
+                    // FileName keeps the path below the scripts folder without the extension,
+                    // because GetGrabber adds the folder and the extension back.
+                    script.FileName = Path.ChangeExtension(scriptFile.FullName.Substring(dirInfo.FullName.Length + 1), null);
 
                     scriptList.Add(script);
                 }
@@ -330,7 +329,8 @@ namespace MPMovieCatalog.Util
         /// </summary>
         private static void RemoveAllAfter(ref string line, string word)
         {
-            int index = line.IndexOf(word);
+            // Only a word that starts with the tag is cut, so "accident" keeps its "cd".
+            int index = (" " + line).IndexOf(" " + word);
 
             if (index > 0)
             {
@@ -414,7 +414,6 @@ namespace MPMovieCatalog.Util
             RemoveAllAfter(ref sCleaned, "svcd");
             RemoveAllAfter(ref sCleaned, "mvcd");
             RemoveAllAfter(ref sCleaned, "vcd");
-            // "cd" also matches inside words, so "accident" becomes "a" here.
             RemoveAllAfter(ref sCleaned, "cd");
             RemoveAllAfter(ref sCleaned, "ac3");
             RemoveAllAfter(ref sCleaned, "ogg");

@@ -308,9 +308,9 @@ namespace MPMovieCatalog.Util
             string templateFileName =
               string.Format("{0}\\templates\\{1}", Application.StartupPath, fileName);
             
-            // The reader is never disposed, so the file handle stays open until finalization.
             StreamReader sr = new StreamReader(templateFileName);
             string template = sr.ReadToEnd();
+            sr.Close();
             
             foreach (string key in parameters.Keys)
             {
@@ -395,9 +395,9 @@ namespace MPMovieCatalog.Util
             // LoadXml throw.
             document.LoadXml(writer.ToString());
 
-            // The lookup is by upper-case element name and is case-sensitive. A lower-case head is
-            // not found, so a second HEAD is appended at the end of the root.
-            XmlNode head = document.SelectSingleNode("//HEAD");
+            // XML names are case-sensitive, so both spellings of head are looked for; without
+            // either, a HEAD is appended at the end of the root.
+            XmlNode head = document.SelectSingleNode("//HEAD | //head");
             if (head == null)
             {
                 head = document.CreateElement("HEAD");
@@ -407,7 +407,7 @@ namespace MPMovieCatalog.Util
             {
                 // The "//" path searches the whole document, not only head, so a BASE anywhere
                 // stops a new one from being added.
-                XmlNode xHead = head.SelectSingleNode("//BASE");
+                XmlNode xHead = head.SelectSingleNode("//BASE | //base");
                 if (xHead == null)
                 {
                     xHead = document.CreateElement("BASE");
@@ -449,7 +449,8 @@ namespace MPMovieCatalog.Util
                   string.Format("Error loading template file: {0}, message: {1}",
                     templateFileName, ex.Message), ex);
                 // The failure is logged and rethrown as a catalog exception. xslTransform is
-                // already assigned, so a later call does not retry the load.
+                // cleared, so a later call retries the load.
+                xslTransform = null;
                 throw new MPMovieCatalogException(
                   string.Format("Error loading template file: {0}", templateFileName), ex);
             }

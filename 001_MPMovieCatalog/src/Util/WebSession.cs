@@ -52,11 +52,12 @@ namespace MPMovieCatalog.Util
 
             int retryCount = 0;
 
-            while (data == String.Empty)
+            while (data == String.Empty && retryCount < RETRY_LIMIT)
             {
                 retryCount++;
 
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(requestUrl);
+                HttpWebResponse response = null;
 
                 try
                 {
@@ -71,10 +72,12 @@ namespace MPMovieCatalog.Util
                     
                     if (m_cookieHeader != null)
                     {
-                        request.CookieContainer.SetCookies(request.RequestUri, m_cookieHeader);
+                        // The saved header is request style, "a=1; b=2"; SetCookies takes
+                        // response style, with the cookies parted by commas.
+                        request.CookieContainer.SetCookies(request.RequestUri, m_cookieHeader.Replace("; ", ","));
                     }
 
-                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                    response = (HttpWebResponse)request.GetResponse();
                     // Saved right after the response arrives, so cookies set by this reply are
                     // sent on the next call even if reading the body fails.
                     m_cookieHeader = request.CookieContainer.GetCookieHeader(request.RequestUri);
@@ -108,6 +111,7 @@ namespace MPMovieCatalog.Util
                 }
                 catch (WebException ex)
                 {
+                    response = ex.Response as HttpWebResponse;
                     // check error type
                     if (ex.Status == WebExceptionStatus.ProtocolError)
                     {
@@ -143,9 +147,17 @@ namespace MPMovieCatalog.Util
                         }
                     }
                 }
+                finally
+                {
+                    // Closing the response also closes its stream and frees the connection.
+                    if (response != null)
+                    {
+                        response.Close();
+                    }
+                }
             }
 
-            return true;
+            return data != String.Empty;
         }
 
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(MPMovieCatalog.Util.WebSession));

@@ -87,7 +87,9 @@ namespace MPMovieCatalog.Domain
             MediaInfoLib.MediaInfo miInfo = new MediaInfoLib.MediaInfo();
             miInfo.Open(this.ToString());
             miInfo.Option("Inform", Properties.Resources.XMLFormat);
-            return miInfo.Inform();
+            string mediaInfo = miInfo.Inform();
+            miInfo.Close();
+            return mediaInfo;
         }
 
         #region ToString override

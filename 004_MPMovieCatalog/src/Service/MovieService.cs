@@ -590,17 +590,23 @@ namespace MPMovieCatalog.Service
                       // The Base64 picture is decoded into a temporary file because the thumbnail
                       // helper reads its source from disk; a malformed Base64 string throws and
                       // rolls the transaction back.
+                      byte[] picture = Convert.FromBase64String(movieInfo.Picture);
                       string tempFile = Path.GetTempFileName();
-                      File.WriteAllBytes(tempFile, Convert.FromBase64String(movieInfo.Picture));
+                      File.WriteAllBytes(tempFile, picture);
                       // The small thumbnail is made only if the large one was created, and the
                       // temporary file is deleted afterwards either way.
                       if (File.Exists(tempFile))
                       {
-                         //Create necessary Thumbs
-                         if (Picture.CreateThumbnail(tempFile, largeThumb, (int)Thumbs.ThumbLargeResolution, (int)Thumbs.ThumbLargeResolution, 0, Thumbs.SpeedThumbsSmall))
-                            Picture.CreateThumbnail(tempFile, smallThumb, (int)Thumbs.ThumbResolution, (int)Thumbs.ThumbResolution, 0, Thumbs.SpeedThumbsLarge);
-                            
-                         File.Delete(tempFile);
+                         try
+                         {
+                            //Create necessary Thumbs
+                            if (Picture.CreateThumbnail(tempFile, largeThumb, (int)Thumbs.ThumbLargeResolution, (int)Thumbs.ThumbLargeResolution, 0, Thumbs.SpeedThumbsSmall))
+                               Picture.CreateThumbnail(tempFile, smallThumb, (int)Thumbs.ThumbResolution, (int)Thumbs.ThumbResolution, 0, Thumbs.SpeedThumbsLarge);
+                         }
+                         finally
+                         {
+                            File.Delete(tempFile);
+                         }
                       }
                    }
                 }
@@ -841,13 +847,20 @@ namespace MPMovieCatalog.Service
 
                    // Same decode-to-temporary-file route as in the update; the large thumbnail has
                    // to succeed before the small one is made.
+                   byte[] picture = Convert.FromBase64String(movieInfo.Picture);
                    string tempFile = Path.GetTempFileName();
-                   File.WriteAllBytes(tempFile, Convert.FromBase64String(movieInfo.Picture));
+                   File.WriteAllBytes(tempFile, picture);
                    if (File.Exists(tempFile))
                    {
-                      if (Picture.CreateThumbnail(tempFile, largeThumb, (int)Thumbs.ThumbLargeResolution, (int)Thumbs.ThumbLargeResolution, 0, Thumbs.SpeedThumbsSmall))
-                         Picture.CreateThumbnail(tempFile, smallThumb, (int)Thumbs.ThumbResolution, (int)Thumbs.ThumbResolution, 0, Thumbs.SpeedThumbsLarge);
-                      File.Delete(tempFile);
+                      try
+                      {
+                         if (Picture.CreateThumbnail(tempFile, largeThumb, (int)Thumbs.ThumbLargeResolution, (int)Thumbs.ThumbLargeResolution, 0, Thumbs.SpeedThumbsSmall))
+                            Picture.CreateThumbnail(tempFile, smallThumb, (int)Thumbs.ThumbResolution, (int)Thumbs.ThumbResolution, 0, Thumbs.SpeedThumbsLarge);
+                      }
+                      finally
+                      {
+                         File.Delete(tempFile);
+                      }
                    }
                 }
              }

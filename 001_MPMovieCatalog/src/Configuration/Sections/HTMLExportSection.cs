@@ -496,9 +496,8 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        // Only a whole number is read back, so a fractional size saved by the setter (for example
-        // "9.5") may not parse.
-        return m_fontSize.ValueAsLong;
+        decimal fontSize;
+        return decimal.TryParse(m_fontSize.Value, out fontSize) ? fontSize : 0;
       }
       set
       {

@@ -103,7 +103,8 @@ namespace MPMovieCatalog.Configuration.Sections {
         }
         public decimal FontSize {
             get {
-                return m_fontSize.ValueAsLong;
+                decimal fontSize;
+                return decimal.TryParse(m_fontSize.Value, out fontSize) ? fontSize : 0;
             }
             set {
                 SetProperty("fontSize", value.ToString());

@@ -552,7 +552,11 @@ namespace MPMovieCatalog.Export.Forms
 					font = new Font(family, e.Font.Size, FontStyle.Italic);
 				}
 
-				e.Graphics.DrawString(family.Name, font, new SolidBrush(e.ForeColor), e.Bounds);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor)) e.Graphics.DrawString(family.Name, font, brush, e.Bounds);
+				if (font != e.Font)
+				{
+					font.Dispose();
+				}
 			}
 			e.DrawFocusRectangle();
 		}

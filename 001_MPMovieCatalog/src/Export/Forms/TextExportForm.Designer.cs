@@ -323,6 +323,7 @@ namespace MPMovieCatalog.Export.Forms
       // 
       // encodingComboBox
       // 
+      this.encodingComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       this.encodingComboBox.FormattingEnabled = true;
       this.encodingComboBox.Location = new System.Drawing.Point(312, 56);
       this.encodingComboBox.Name = "encodingComboBox";

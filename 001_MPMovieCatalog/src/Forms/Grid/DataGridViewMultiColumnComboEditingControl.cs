@@ -56,11 +56,11 @@ namespace MPMovieCatalog.Forms.Grid
 
                 if (itemObject != null)
                 {
-                    SolidBrush background = new SolidBrush(System.Drawing.Color.White);
-                    SolidBrush foreground = new SolidBrush(SystemColors.ControlText);
-                    SolidBrush selectedBackground = new SolidBrush(SystemColors.Highlight);
-                    SolidBrush selectedForeground = new SolidBrush(SystemColors.HighlightText);
-                    SolidBrush border = new SolidBrush(borderColor);
+                    // Shared brushes, which are not to be disposed.
+                    Brush background = Brushes.White;
+                    Brush foreground = SystemBrushes.ControlText;
+                    Brush selectedBackground = SystemBrushes.Highlight;
+                    Brush selectedForeground = SystemBrushes.HighlightText;
 
                     e.Graphics.FillRectangle(background, rectangle);
 
@@ -81,9 +81,8 @@ namespace MPMovieCatalog.Forms.Grid
 
                                 if (firstColumn)
                                 {
-                                    // currentXPosition already includes rectangle.Left, so the
-                                    // line is offset by Left a second time.
-                                    e.Graphics.DrawLine(new Pen(border, borderWidth), rectangle.Left + currentXPosition, rectangle.Top, rectangle.Left + currentXPosition, rectangle.Bottom);
+                                    // currentXPosition already includes rectangle.Left.
+                                    using (Pen border = new Pen(borderColor, borderWidth)) e.Graphics.DrawLine(border, currentXPosition, rectangle.Top, currentXPosition, rectangle.Bottom);
                                     currentXPosition += borderWidth;
                                 }
                                 else
@@ -171,11 +170,11 @@ namespace MPMovieCatalog.Forms.Grid
                     }
 
                     // This throws when the member does not exist or the method needs arguments. A
-                    // null member value then throws at ToString below.
+                    // null member value gives an empty string below.
                     result = objectType.InvokeMember(column.DisplayMember, bindingFlags, null, obj, null);
                 }
 
-                return result.ToString();
+                return Convert.ToString(result);
             }
             else
             {

@@ -18,6 +18,7 @@ namespace MPMovieCatalog.Forms.Grid
         private PropertyDescriptor m_sortProperty;
         private bool m_isSorted;
         private Comparison<T> m_sorter;
+        private List<T> m_unsortedItems;
 
         /// <summary>
         /// Copies the items once; later changes to the source ArrayList do not reach this list.
@@ -42,6 +43,11 @@ namespace MPMovieCatalog.Forms.Grid
         {
             m_sortDirection = direction;
             m_sortProperty = prop;
+            // The order before the first sort, which RemoveSortCore brings back.
+            if (!m_isSorted)
+            {
+                m_unsortedItems = new List<T>(Items);
+            }
             
             ((List<T>)Items).Sort(m_sorter);
             m_isSorted = true;
@@ -54,8 +60,13 @@ namespace MPMovieCatalog.Forms.Grid
         {
             m_sortDirection = ListSortDirection.Ascending;
             m_sortProperty = null;
-            ((List<T>)Items).Sort();
+            // Rows added while sorted are not in the saved order and come first.
+            if (m_isSorted)
+            {
+                ((List<T>)Items).Sort((x, y) => m_unsortedItems.IndexOf(x).CompareTo(m_unsortedItems.IndexOf(y)));
+            }
             m_isSorted = false;
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         protected override bool SupportsSortingCore
@@ -118,8 +129,8 @@ namespace MPMovieCatalog.Forms.Grid
             object value2 = m_sortProperty.GetValue(entity2);
 
             // Values that are not comparable are treated as equal, so their relative order is
-            // undefined since List.Sort is not stable.
-            if (value1 is IComparable && value2 is IComparable)
+            // undefined since List.Sort is not stable. A null is compared, and sorts first.
+            if ((value1 == null || value1 is IComparable) && (value2 == null || value2 is IComparable))
             {
                 // Descending order swaps the operands instead of negating the result.
                 return m_sortDirection == ListSortDirection.Ascending ?
