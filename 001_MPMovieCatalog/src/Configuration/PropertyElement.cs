@@ -44,6 +44,15 @@ namespace MPMovieCatalog.Configuration {
                 }
             }
         }
+        public decimal ValueAsDecimal {
+            get {
+                try {
+                    return string.IsNullOrEmpty(Value) ? 0 : decimal.Parse(Value);
+                } catch (System.Exception) {
+                    return 0;
+                }
+            }
+        }
         public bool ValueAsBoolean {
             get {
                 try {

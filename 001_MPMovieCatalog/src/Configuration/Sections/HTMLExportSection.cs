@@ -496,8 +496,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        decimal fontSize;
-        return decimal.TryParse(m_fontSize.Value, out fontSize) ? fontSize : 0;
+        return m_fontSize.ValueAsDecimal;
       }
       set
       {

@@ -103,8 +103,7 @@ namespace MPMovieCatalog.Configuration.Sections {
         }
         public decimal FontSize {
             get {
-                decimal fontSize;
-                return decimal.TryParse(m_fontSize.Value, out fontSize) ? fontSize : 0;
+                return m_fontSize.ValueAsDecimal;
             }
             set {
                 SetProperty("fontSize", value.ToString());
