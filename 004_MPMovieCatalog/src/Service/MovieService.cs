@@ -323,10 +323,10 @@ namespace MPMovieCatalog.Service
 
                    // Cast query for this movie; the director is already set from the joined
                    // strDirector column and is not added to the actor list.
-                   using (SQLiteCommand moveiActorsCommand = new SQLiteCommand(MOVIE_ACTORS_COMMAND, connection))
+                   using (SQLiteCommand movieActorsCommand = new SQLiteCommand(MOVIE_ACTORS_COMMAND, connection))
                    {
-                      moveiActorsCommand.Parameters.AddWithValue("@movieId", movieId);
-                      using (SQLiteDataReader movieActors = moveiActorsCommand.ExecuteReader())
+                      movieActorsCommand.Parameters.AddWithValue("@movieId", movieId);
+                      using (SQLiteDataReader movieActors = movieActorsCommand.ExecuteReader())
                       {
                          if (movieActors.HasRows)
                          {
@@ -865,7 +865,7 @@ namespace MPMovieCatalog.Service
                 }
              }
 
-             // Committ transaction
+             // Commit transaction
              transaction.Commit();
              // The id is returned only after the commit, so callers see ids of saved rows only.
              return movieId;
@@ -1545,11 +1545,11 @@ namespace MPMovieCatalog.Service
       // Null or empty input falls back to the single pattern "*.*", which lists every file.
       if (!string.IsNullOrEmpty(filter))
       {
-        foreach (string elementar in filter.Split(','))
+        foreach (string filterElement in filter.Split(','))
         {
           // Entries that already start with "*", such as those from GetSupportedFilesFilter, pass
           // through unchanged.
-          filtersArray.Add(elementar.StartsWith(".") ? "*" + elementar : elementar);
+          filtersArray.Add(filterElement.StartsWith(".") ? "*" + filterElement : filterElement);
         }
       }
       else
