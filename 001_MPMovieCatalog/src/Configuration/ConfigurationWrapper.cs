@@ -138,7 +138,7 @@ namespace MPMovieCatalog.Configuration
           // EncodingInfo.Name to preselect an encoding.
           section.Encoding = Encoding.Default.WebName;
           section.Movies = 1;
-          section.Delimeter = 0;
+          section.Delimiter = 0;
           section.Qualifier = 0;
           section.LineBreaks = 0;
 
@@ -196,7 +196,7 @@ namespace MPMovieCatalog.Configuration
           section.IndexFileName = "index.html";
           section.OverwriteFiles = true;
           section.OpenIndexPage = true;
-          section.IndexTtitle = "Movie Collection";
+          section.IndexTitle = "Movie Collection";
           section.IndexType = 1;
           section.FontName = "Arial";
           section.FontSize = 8;

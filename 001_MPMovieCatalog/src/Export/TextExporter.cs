@@ -13,11 +13,11 @@ namespace MPMovieCatalog.Export {
 	/// </summary>
 	public class TextExporter : Exporter {
 		public TextExporter(ArrayList movies, string fileName, string encodingName, bool includeFieldNames,
-			string delimeter, string qualifier, string lineBreaks, ArrayList fields)
+			string delimiter, string qualifier, string lineBreaks, ArrayList fields)
 			: base(ResourceUtils.GetString("textExport", 18), movies, fileName) {
 			EncodingName = encodingName;
 			IncludeFieldNames = includeFieldNames;
-			Delimeter = delimeter;
+			Delimiter = delimiter;
 			Qualifier = qualifier;
 			LineBreaks = lineBreaks;
 			Fields = fields;
@@ -25,7 +25,7 @@ namespace MPMovieCatalog.Export {
 
 		public string EncodingName { get; set; }
 		public bool IncludeFieldNames { get; set; }
-		public string Delimeter { get; set; }
+		public string Delimiter { get; set; }
 		public string Qualifier { get; set; }
 		public string LineBreaks { get; set; }
 		public ArrayList Fields { get; set; }
@@ -66,7 +66,7 @@ namespace MPMovieCatalog.Export {
 				}
 				texts[i] = Qualifier + text + Qualifier;
 			}
-			return string.Join(Delimeter, texts);
+			return string.Join(Delimiter, texts);
 		}
 	}
 }

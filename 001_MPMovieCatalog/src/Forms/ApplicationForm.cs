@@ -38,7 +38,7 @@ namespace MPMovieCatalog.Forms
     private ToolStripMenuItem toolsMenuItem;
     private ToolStripMenuItem settingsMenuItem;
     private ToolStrip toolStrip;
-    private ToolStripButton addTtoolButton;
+    private ToolStripButton addToolButton;
     private ToolStripButton editToolButton;
     private ToolStripButton deleteToolButton;
     private SplitContainer splitContainer;
@@ -151,7 +151,7 @@ namespace MPMovieCatalog.Forms
       this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
       this.importFilesToolButton = new System.Windows.Forms.ToolStripButton();
       this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
-      this.addTtoolButton = new System.Windows.Forms.ToolStripButton();
+      this.addToolButton = new System.Windows.Forms.ToolStripButton();
       this.editToolButton = new System.Windows.Forms.ToolStripButton();
       this.deleteToolButton = new System.Windows.Forms.ToolStripButton();
       this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
@@ -314,7 +314,7 @@ namespace MPMovieCatalog.Forms
       // 
       this.browserContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.templatesMenuItem});
-      this.browserContextMenu.Name = "browserCcontextMenuStrip1";
+      this.browserContextMenu.Name = "browserContextMenu";
       this.browserContextMenu.Size = new System.Drawing.Size(124, 26);
       // 
       // templatesMenuItem
@@ -509,7 +509,7 @@ namespace MPMovieCatalog.Forms
             this.toolStripSeparator2,
             this.importFilesToolButton,
             this.toolStripSeparator8,
-            this.addTtoolButton,
+            this.addToolButton,
             this.editToolButton,
             this.deleteToolButton,
             this.toolStripSeparator5,
@@ -555,16 +555,16 @@ namespace MPMovieCatalog.Forms
       this.toolStripSeparator8.Name = "toolStripSeparator8";
       this.toolStripSeparator8.Size = new System.Drawing.Size(6, 25);
       // 
-      // addTtoolButton
+      // addToolButton
       // 
-      this.addTtoolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.addTtoolButton.Image = global::MPMovieCatalog.Properties.Resources.add;
-      this.addTtoolButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-      this.addTtoolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.addTtoolButton.Name = "addTtoolButton";
-      this.addTtoolButton.Size = new System.Drawing.Size(23, 22);
-      this.addTtoolButton.ToolTipText = "Add";
-      this.addTtoolButton.Click += new System.EventHandler(this.AddMovie);
+      this.addToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.addToolButton.Image = global::MPMovieCatalog.Properties.Resources.add;
+      this.addToolButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+      this.addToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.addToolButton.Name = "addToolButton";
+      this.addToolButton.Size = new System.Drawing.Size(23, 22);
+      this.addToolButton.ToolTipText = "Add";
+      this.addToolButton.Click += new System.EventHandler(this.AddMovie);
       // 
       // editToolButton
       // 
@@ -1089,7 +1089,7 @@ namespace MPMovieCatalog.Forms
 
       // ToolTips
       refreshButton.ToolTipText = ResourceUtils.GetString("main", 12);
-      addTtoolButton.ToolTipText = ResourceUtils.GetString("main", 9);
+      addToolButton.ToolTipText = ResourceUtils.GetString("main", 9);
       editToolButton.ToolTipText = ResourceUtils.GetString("main", 10);
       deleteToolButton.ToolTipText = ResourceUtils.GetString("main", 11);
       columnsToolButton.ToolTipText = ResourceUtils.GetString("main", 21);

@@ -92,14 +92,14 @@ namespace MPMovieCatalog.Forms {
       this.usedColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
       this.idColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
       this.bindingSource = new System.Windows.Forms.BindingSource(this.components);
-      this.referenceGridViewCcontextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+      this.referenceGridViewContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
       this.addContextMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.editContextMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.deleteContextMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.toolStrip.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.referenceGridView)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).BeginInit();
-      this.referenceGridViewCcontextMenu.SuspendLayout();
+      this.referenceGridViewContextMenu.SuspendLayout();
       this.SuspendLayout();
       // 
       // toolStrip
@@ -220,7 +220,7 @@ namespace MPMovieCatalog.Forms {
             this.nameColumn,
             this.usedColumn,
             this.idColumn});
-      this.referenceGridView.ContextMenuStrip = this.referenceGridViewCcontextMenu;
+      this.referenceGridView.ContextMenuStrip = this.referenceGridViewContextMenu;
       this.referenceGridView.DataSource = this.bindingSource;
       this.referenceGridView.Dock = System.Windows.Forms.DockStyle.Fill;
       this.referenceGridView.Location = new System.Drawing.Point(0, 39);
@@ -257,14 +257,14 @@ namespace MPMovieCatalog.Forms {
       this.idColumn.Name = "idColumn";
       this.idColumn.ReadOnly = true;
       // 
-      // referenceGridViewCcontextMenu
+      // referenceGridViewContextMenu
       // 
-      this.referenceGridViewCcontextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+      this.referenceGridViewContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.addContextMenuItem,
             this.editContextMenuItem,
             this.deleteContextMenuItem});
-      this.referenceGridViewCcontextMenu.Name = "referenceGridViewCcontextMenu";
-      this.referenceGridViewCcontextMenu.Size = new System.Drawing.Size(132, 70);
+      this.referenceGridViewContextMenu.Name = "referenceGridViewContextMenu";
+      this.referenceGridViewContextMenu.Size = new System.Drawing.Size(132, 70);
       // 
       // addContextMenuItem
       //       
@@ -313,7 +313,7 @@ namespace MPMovieCatalog.Forms {
       this.toolStrip.PerformLayout();
       ((System.ComponentModel.ISupportInitialize)(this.referenceGridView)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
-      this.referenceGridViewCcontextMenu.ResumeLayout(false);
+      this.referenceGridViewContextMenu.ResumeLayout(false);
       this.ResumeLayout(false);
       this.PerformLayout();
     }
@@ -334,7 +334,7 @@ namespace MPMovieCatalog.Forms {
     private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
     private System.Windows.Forms.ToolStripButton selectUnusedButton;
     private System.Windows.Forms.ToolStripButton refreshButton;
-    private System.Windows.Forms.ContextMenuStrip referenceGridViewCcontextMenu;
+    private System.Windows.Forms.ContextMenuStrip referenceGridViewContextMenu;
     private System.Windows.Forms.ToolStripMenuItem addContextMenuItem;
     private System.Windows.Forms.ToolStripMenuItem editContextMenuItem;
     private System.Windows.Forms.ToolStripMenuItem deleteContextMenuItem;

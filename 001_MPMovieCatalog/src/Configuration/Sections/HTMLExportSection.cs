@@ -456,7 +456,7 @@ namespace MPMovieCatalog.Configuration.Sections
       }
     }
 
-    public string IndexTtitle
+    public string IndexTitle
     {
       get
       {

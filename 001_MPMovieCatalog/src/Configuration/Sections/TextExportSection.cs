@@ -134,10 +134,9 @@ namespace MPMovieCatalog.Configuration.Sections
         }
 
         /// <summary>
-        /// Reads and writes the "delimiter" key despite the property's spelling; it holds a number,
-        /// not the delimiter character itself.
+        /// Holds a number, not the delimiter character itself.
         /// </summary>
-        public int Delimeter
+        public int Delimiter
         {
             get { return m_delimiter.ValueAsInt; }
             set { SetProperty("delimiter", value.ToString()); }

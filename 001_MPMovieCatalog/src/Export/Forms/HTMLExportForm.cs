@@ -169,7 +169,7 @@ namespace MPMovieCatalog.Export.Forms
 			overwriteCheckBox.Checked = config.HTMLExportSection.OverwriteFiles;
 			openIndexPageCheckBox.Checked = config.HTMLExportSection.OpenIndexPage;
 
-			indexTitleTextBox.Text = config.HTMLExportSection.IndexTtitle;
+			indexTitleTextBox.Text = config.HTMLExportSection.IndexTitle;
 			customizeIndexTemplateGroupBox.Enabled = customizeIndexTemplateRadioButton.Checked;
 			
 			// A saved font name not installed here leaves nothing selected in this drop-down list.
@@ -242,7 +242,7 @@ namespace MPMovieCatalog.Export.Forms
 			config.HTMLExportSection.IndexFileName = indexFileNameTextBox.Text;
 			config.HTMLExportSection.OverwriteFiles = overwriteCheckBox.Checked;
 			config.HTMLExportSection.OpenIndexPage = openIndexPageCheckBox.Checked;
-			config.HTMLExportSection.IndexTtitle = indexTitleTextBox.Text;
+			config.HTMLExportSection.IndexTitle = indexTitleTextBox.Text;
 			config.HTMLExportSection.IndexType = this.GetSelectedIndex(m_indexTypeButtonGroup);
 
 			// Without a selection the previously saved font name is kept.

@@ -37,7 +37,7 @@ namespace MPMovieCatalog.Export.Forms
       this.allMoviesRadioButton = new System.Windows.Forms.RadioButton();
       this.fieldNamesCheckBox = new System.Windows.Forms.CheckBox();
       this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
-      this.delimeterGroupBox = new System.Windows.Forms.GroupBox();
+      this.delimiterGroupBox = new System.Windows.Forms.GroupBox();
       this.spaceRadioButton = new System.Windows.Forms.RadioButton();
       this.tabRadioButton = new System.Windows.Forms.RadioButton();
       this.semicolonRadioButton = new System.Windows.Forms.RadioButton();
@@ -56,7 +56,7 @@ namespace MPMovieCatalog.Export.Forms
       this.encodingLabel = new System.Windows.Forms.Label();
       this.encodingComboBox = new System.Windows.Forms.ComboBox();
       this.moviesGroupBox.SuspendLayout();
-      this.delimeterGroupBox.SuspendLayout();
+      this.delimiterGroupBox.SuspendLayout();
       this.textQualifierGroupBox.SuspendLayout();
       this.lineBreaksGroupBox.SuspendLayout();
       this.SuspendLayout();
@@ -135,18 +135,18 @@ namespace MPMovieCatalog.Export.Forms
       this.saveFileDialog.DefaultExt = "csv";
       this.saveFileDialog.Filter = "Text files|*.txt;*.csv|All files|*.*";
       // 
-      // delimeterGroupBox
+      // delimiterGroupBox
       // 
-      this.delimeterGroupBox.Controls.Add(this.spaceRadioButton);
-      this.delimeterGroupBox.Controls.Add(this.tabRadioButton);
-      this.delimeterGroupBox.Controls.Add(this.semicolonRadioButton);
-      this.delimeterGroupBox.Controls.Add(this.commaRadioButton);
-      this.delimeterGroupBox.Location = new System.Drawing.Point(8, 144);
-      this.delimeterGroupBox.Name = "delimeterGroupBox";
-      this.delimeterGroupBox.Size = new System.Drawing.Size(144, 112);
-      this.delimeterGroupBox.TabIndex = 5;
-      this.delimeterGroupBox.TabStop = false;
-      this.delimeterGroupBox.Text = "Delimiter";
+      this.delimiterGroupBox.Controls.Add(this.spaceRadioButton);
+      this.delimiterGroupBox.Controls.Add(this.tabRadioButton);
+      this.delimiterGroupBox.Controls.Add(this.semicolonRadioButton);
+      this.delimiterGroupBox.Controls.Add(this.commaRadioButton);
+      this.delimiterGroupBox.Location = new System.Drawing.Point(8, 144);
+      this.delimiterGroupBox.Name = "delimiterGroupBox";
+      this.delimiterGroupBox.Size = new System.Drawing.Size(144, 112);
+      this.delimiterGroupBox.TabIndex = 5;
+      this.delimiterGroupBox.TabStop = false;
+      this.delimiterGroupBox.Text = "Delimiter";
       // 
       // spaceRadioButton
       // 
@@ -343,7 +343,7 @@ namespace MPMovieCatalog.Export.Forms
       this.Controls.Add(this.exportButton);
       this.Controls.Add(this.lineBreaksGroupBox);
       this.Controls.Add(this.textQualifierGroupBox);
-      this.Controls.Add(this.delimeterGroupBox);
+      this.Controls.Add(this.delimiterGroupBox);
       this.Controls.Add(this.fieldNamesCheckBox);
       this.Controls.Add(this.moviesGroupBox);
       this.Controls.Add(this.browseButton);
@@ -361,8 +361,8 @@ namespace MPMovieCatalog.Export.Forms
       this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TextExportForm_FormClosing);
       this.moviesGroupBox.ResumeLayout(false);
       this.moviesGroupBox.PerformLayout();
-      this.delimeterGroupBox.ResumeLayout(false);
-      this.delimeterGroupBox.PerformLayout();
+      this.delimiterGroupBox.ResumeLayout(false);
+      this.delimiterGroupBox.PerformLayout();
       this.textQualifierGroupBox.ResumeLayout(false);
       this.textQualifierGroupBox.PerformLayout();
       this.lineBreaksGroupBox.ResumeLayout(false);
@@ -381,7 +381,7 @@ namespace MPMovieCatalog.Export.Forms
     private System.Windows.Forms.RadioButton allMoviesRadioButton;
     private System.Windows.Forms.CheckBox fieldNamesCheckBox;
     private System.Windows.Forms.SaveFileDialog saveFileDialog;
-    private System.Windows.Forms.GroupBox delimeterGroupBox;
+    private System.Windows.Forms.GroupBox delimiterGroupBox;
     private System.Windows.Forms.RadioButton spaceRadioButton;
     private System.Windows.Forms.RadioButton tabRadioButton;
     private System.Windows.Forms.RadioButton semicolonRadioButton;

@@ -23,7 +23,7 @@ namespace MPMovieCatalog.Export.Forms
     /// saved settings and export choices mean.
     /// </summary>
     List<RadioButton> m_moviesButtonGroup = new List<RadioButton>();
-    List<RadioButton> m_delimeterButtonGroup = new List<RadioButton>();
+    List<RadioButton> m_delimiterButtonGroup = new List<RadioButton>();
     List<RadioButton> m_qualifierButtonGroup = new List<RadioButton>();
     List<RadioButton> m_lineBreaksButtonGroup = new List<RadioButton>();
 
@@ -36,10 +36,10 @@ namespace MPMovieCatalog.Export.Forms
 
       m_moviesButtonGroup.Add(allMoviesRadioButton);
       m_moviesButtonGroup.Add(selectedMoviesRadioButton);
-      m_delimeterButtonGroup.Add(semicolonRadioButton);
-      m_delimeterButtonGroup.Add(commaRadioButton);
-      m_delimeterButtonGroup.Add(tabRadioButton);
-      m_delimeterButtonGroup.Add(spaceRadioButton);
+      m_delimiterButtonGroup.Add(semicolonRadioButton);
+      m_delimiterButtonGroup.Add(commaRadioButton);
+      m_delimiterButtonGroup.Add(tabRadioButton);
+      m_delimiterButtonGroup.Add(spaceRadioButton);
       m_qualifierButtonGroup.Add(doubleQuoteRadioButton);
       m_qualifierButtonGroup.Add(singleQuoteRadioButton);
       m_qualifierButtonGroup.Add(noneRadioButton);
@@ -57,7 +57,7 @@ namespace MPMovieCatalog.Export.Forms
       fileTextBox.Text = config.TextExportSection.FileName;
       fieldNamesCheckBox.Checked = config.TextExportSection.IsFieldNamesIncluded;
       SetSelectedIndex(m_moviesButtonGroup, config.TextExportSection.Movies);
-      SetSelectedIndex(m_delimeterButtonGroup, config.TextExportSection.Delimeter);
+      SetSelectedIndex(m_delimiterButtonGroup, config.TextExportSection.Delimiter);
       SetSelectedIndex(m_qualifierButtonGroup, config.TextExportSection.Qualifier);
       SetSelectedIndex(m_lineBreaksButtonGroup, config.TextExportSection.LineBreaks);
 
@@ -125,7 +125,7 @@ namespace MPMovieCatalog.Export.Forms
       config.TextExportSection.Encoding = ((EncodingInfo)encodingComboBox.SelectedItem).Name;
       config.TextExportSection.IsFieldNamesIncluded = fieldNamesCheckBox.Checked;
       config.TextExportSection.Movies = GetSelectedIndex(m_moviesButtonGroup);
-      config.TextExportSection.Delimeter = GetSelectedIndex(m_delimeterButtonGroup);
+      config.TextExportSection.Delimiter = GetSelectedIndex(m_delimiterButtonGroup);
       config.TextExportSection.Qualifier = GetSelectedIndex(m_qualifierButtonGroup);
       config.TextExportSection.LineBreaks = GetSelectedIndex(m_lineBreaksButtonGroup);
       config.SaveConfiguration();
@@ -191,23 +191,23 @@ namespace MPMovieCatalog.Export.Forms
       }
 
       ArrayList movies = MovieServiceFactory.getMovieService().FindMovieInfoByIds(ids);
-      string delimeter = "";
+      string delimiter = "";
 
       // If no delimiter button is checked, GetSelectedIndex gives -1 and the delimiter stays
       // empty.
-      switch (GetSelectedIndex(m_delimeterButtonGroup))
+      switch (GetSelectedIndex(m_delimiterButtonGroup))
       {
         case 0:  
-          delimeter = ";";
+          delimiter = ";";
           break;
         case 1:  
-          delimeter = ",";
+          delimiter = ",";
           break;
         case 2:  
-          delimeter = "\t";
+          delimiter = "\t";
           break;
         case 3:  
-          delimeter = " ";
+          delimiter = " ";
           break;
       }
       
@@ -250,7 +250,7 @@ namespace MPMovieCatalog.Export.Forms
 
       TextExporter exporter = new TextExporter(movies, fileTextBox.Text,
         ((EncodingInfo)encodingComboBox.SelectedItem).Name,
-        fieldNamesCheckBox.Checked, delimeter, qualifier, lineBreaks, 
+        fieldNamesCheckBox.Checked, delimiter, qualifier, lineBreaks, 
         config.TextExportSection.Fields);
 
       using (ProgressWorker worker = new ProgressWorker(exporter))
@@ -268,7 +268,7 @@ namespace MPMovieCatalog.Export.Forms
       fileLabel.Text = ResourceUtils.GetString("textExport", 1);
       browseButton.Text = ResourceUtils.GetString("textExport", 2);
       fieldNamesCheckBox.Text = ResourceUtils.GetString("textExport", 3);
-      delimeterGroupBox.Text = ResourceUtils.GetString("textExport", 4);
+      delimiterGroupBox.Text = ResourceUtils.GetString("textExport", 4);
       semicolonRadioButton.Text = ResourceUtils.GetString("textExport", 5);
       commaRadioButton.Text = ResourceUtils.GetString("textExport", 6);
       tabRadioButton.Text = ResourceUtils.GetString("textExport", 7);

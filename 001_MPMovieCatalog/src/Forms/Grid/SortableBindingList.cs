@@ -134,14 +134,14 @@ namespace MPMovieCatalog.Forms.Grid
             {
                 // Descending order swaps the operands instead of negating the result.
                 return m_sortDirection == ListSortDirection.Ascending ?
-                    CompareCamparables((IComparable) value1, (IComparable) value2) :
-                    CompareCamparables((IComparable) value2, (IComparable) value1);
+                    CompareComparables((IComparable) value1, (IComparable) value2) :
+                    CompareComparables((IComparable) value2, (IComparable) value1);
             }
 
             return 0;
         }
 
-        private int CompareCamparables(IComparable c1, IComparable c2)
+        private int CompareComparables(IComparable c1, IComparable c2)
         {
             // Nulls sort before any value in ascending order.
             if (c1 == null)
