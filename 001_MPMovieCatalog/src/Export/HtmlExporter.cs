@@ -339,9 +339,9 @@ namespace MPMovieCatalog.Export
         {
           pageLinkAttribute.Value = indexFile + (i > 0 ? i.ToString() : "") + ".html";
         }
-        XmlAttribute pageLinkAttribute2 = moviesXml.CreateAttribute("pagenum");
-        pageLink.Attributes.Append(pageLinkAttribute2);
-        pageLinkAttribute2.Value = pageNumberAsString;
+        XmlAttribute pageNumberAttribute = moviesXml.CreateAttribute("pagenum");
+        pageLink.Attributes.Append(pageNumberAttribute);
+        pageNumberAttribute.Value = pageNumberAsString;
       }
       //create <firstlink> element
       XmlElement firstLink = moviesXml.CreateElement("firstlink");

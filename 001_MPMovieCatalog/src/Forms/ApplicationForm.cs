@@ -941,13 +941,13 @@ namespace MPMovieCatalog.Forms
     {
       // Returns quietly when nothing is selected, because the toolbar, menu, double-click and
       // Enter key all route here.
-      NamedEntity index = CurrentRowObject as NamedEntity;
-      if (index == null)
+      NamedEntity current = CurrentRowObject as NamedEntity;
+      if (current == null)
       {
         return;
       }
       IMovieService service = MovieServiceFactory.getMovieService();
-      MovieInfo originalData = service.FindMovieInfoById(index.Id);
+      MovieInfo originalData = service.FindMovieInfoById(current.Id);
       // The stored Base64 picture is written to a temp file so EditForm can work with a file name.
       // Utils.DeleteTempFiles removes these files on close.
       if (originalData != null && originalData.Picture != null && originalData.Picture != String.Empty)
@@ -958,8 +958,8 @@ namespace MPMovieCatalog.Forms
 
       using (EditForm edit = new EditForm())
       {
-        edit.AvailableGenres = service.FindAvailableGenres(index.Id);
-        edit.AvailableActors = service.FindAvailableActors(index.Id);
+        edit.AvailableGenres = service.FindAvailableGenres(current.Id);
+        edit.AvailableActors = service.FindAvailableActors(current.Id);
         edit.Data = originalData;
         if (edit.ShowDialog(this) == DialogResult.OK)
         {          
@@ -1049,18 +1049,18 @@ namespace MPMovieCatalog.Forms
     {
       // Columns are keyed by DisplayIndex, so the saved order is the order the user arranged on
       // screen, not the order they were added. Grid columns with no matching Field are not saved.
-      SortedList temp = new SortedList();
+      SortedList columns = new SortedList();
       foreach (DataGridViewColumn column in movieGrid.Columns)
       {
         Field field = Fields.FindFieldByName(column.Name);
         if (field != null)
         {
-          temp.Add(column.DisplayIndex, new Column(field, column.Width));
+          columns.Add(column.DisplayIndex, new Column(field, column.Width));
         }
       }
 
       ConfigurationWrapper configuration = new ConfigurationWrapper();
-      configuration.GUISection.Columns = new ArrayList(temp.Values);
+      configuration.GUISection.Columns = new ArrayList(columns.Values);
       configuration.SaveConfiguration();
 
       // remove all tmp files
@@ -1214,16 +1214,16 @@ namespace MPMovieCatalog.Forms
       {
         form.Text = ResourceUtils.GetString("main", 22);
         ConfigurationWrapper configuration = new ConfigurationWrapper();
-        SortedList temp = new SortedList();
+        SortedList fields = new SortedList();
         foreach (DataGridViewColumn column in movieGrid.Columns)
         {
           Field field = Fields.FindFieldByName(column.Name);
           if (field != null)
           {
-            temp.Add(column.DisplayIndex, field);
+            fields.Add(column.DisplayIndex, field);
           }
         }
-        form.SelectedFields = new ArrayList(temp.Values);
+        form.SelectedFields = new ArrayList(fields.Values);
         if (form.ShowDialog(this) == DialogResult.OK)
         {
           ArrayList columns = new ArrayList();
@@ -1284,9 +1284,9 @@ namespace MPMovieCatalog.Forms
 
     private void listsMenuItem_Click(object sender, EventArgs e)
     {
-      using (ReferenceForm temp = new ReferenceForm())
+      using (ReferenceForm form = new ReferenceForm())
       {
-        temp.ShowDialog(this);
+        form.ShowDialog(this);
       }
     }
 

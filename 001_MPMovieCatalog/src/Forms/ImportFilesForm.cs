@@ -236,19 +236,19 @@ namespace MPMovieCatalog.Forms
         {
             set
             {
-                ArrayList auxFiles = new ArrayList();
+                ArrayList importFiles = new ArrayList();
                 foreach (ShareFile file in value)
                 {
-                    auxFiles.Add(new ImportFile(file));
+                    importFiles.Add(new ImportFile(file));
                 }
 
                 // Mono's grid reports the old selected rows, already unbound, while it clears them.
                 filesGridView.ClearSelection();
                 // The sortable wrapper lets the grid's column headers sort the rows.
-                IBindingList bindingList = new SortableBindingList<ImportFile>(auxFiles);
+                IBindingList bindingList = new SortableBindingList<ImportFile>(importFiles);
                 bindingSource.DataSource = bindingList;
-                statusTotalCountLabel.Text = string.Format(ResourceUtils.GetString("filesImport", 10), auxFiles.Count);
-                statusSelectedCountLabel.Text = string.Format(ResourceUtils.GetString("filesImport", 11), auxFiles.Count);
+                statusTotalCountLabel.Text = string.Format(ResourceUtils.GetString("filesImport", 10), importFiles.Count);
+                statusSelectedCountLabel.Text = string.Format(ResourceUtils.GetString("filesImport", 11), importFiles.Count);
             }
         }
 

@@ -93,10 +93,10 @@ namespace MPMovieCatalog.Util
                     XmlElement element = movieXml.CreateElement("field");
                     XmlAttribute attribute = movieXml.CreateAttribute("name");
                     attribute.Value = fieldName;
-                    XmlAttribute valueAttribute = movieXml.CreateAttribute("label");
-                    valueAttribute.Value = fields[fieldName];
+                    XmlAttribute labelAttribute = movieXml.CreateAttribute("label");
+                    labelAttribute.Value = fields[fieldName];
                     element.Attributes.Append(attribute);
-                    element.Attributes.Append(valueAttribute);
+                    element.Attributes.Append(labelAttribute);
                     node.AppendChild(element);
                 }
 
@@ -173,10 +173,10 @@ namespace MPMovieCatalog.Util
                     XmlElement element = moviesXml.CreateElement("field");
                     XmlAttribute attribute = moviesXml.CreateAttribute("name");
                     attribute.Value = fieldName;
-                    XmlAttribute valueAttribute = moviesXml.CreateAttribute("label");
-                    valueAttribute.Value = fields[fieldName];
+                    XmlAttribute labelAttribute = moviesXml.CreateAttribute("label");
+                    labelAttribute.Value = fields[fieldName];
                     element.Attributes.Append(attribute);
-                    element.Attributes.Append(valueAttribute);
+                    element.Attributes.Append(labelAttribute);
                     node.AppendChild(element);
                 }
 
@@ -407,12 +407,12 @@ namespace MPMovieCatalog.Util
             {
                 // The "//" path searches the whole document, not only head, so a BASE anywhere
                 // stops a new one from being added.
-                XmlNode xHead = head.SelectSingleNode("//BASE | //base");
-                if (xHead == null)
+                XmlNode baseTag = head.SelectSingleNode("//BASE | //base");
+                if (baseTag == null)
                 {
-                    xHead = document.CreateElement("BASE");
-                    ((XmlElement)xHead).SetAttribute("href", Application.StartupPath + "\\templates\\");
-                    head.PrependChild(xHead);
+                    baseTag = document.CreateElement("BASE");
+                    ((XmlElement)baseTag).SetAttribute("href", Application.StartupPath + "\\templates\\");
+                    head.PrependChild(baseTag);
                 }
             }
             writer = new StringWriter();

@@ -28,22 +28,22 @@ namespace MPMovieCatalog.Util {
 
 					HttpWebResponse webResponse = (HttpWebResponse) webRequest.GetResponse();
 					using(Stream remoteStream = webResponse.GetResponseStream()) {
-						byte[] b = new byte[900000]; // max 900 KB
-                        int len = b.Length;
-                        int actualy = 0;
-                        DateTime maxWait = DateTime.Now;
+						byte[] buffer = new byte[900000]; // max 900 KB
+                        int len = buffer.Length;
+                        int bytesRead = 0;
+                        DateTime readStart = DateTime.Now;
                         while (len > 0) {
-                            maxWait = DateTime.Now;
-                            int n = remoteStream.Read(b, actualy, len);
+                            readStart = DateTime.Now;
+                            int n = remoteStream.Read(buffer, bytesRead, len);
                             if (n == 0) { break; }
-                            actualy += n;
+                            bytesRead += n;
                             len -= n;
-                            if ((DateTime.Now - maxWait).TotalSeconds >= 5) {
+                            if ((DateTime.Now - readStart).TotalSeconds >= 5) {
                                 throw new System.Exception("timeout");
                             }
                         }
 						using(FileStream localStream = new FileStream(localFileName, FileMode.OpenOrCreate, FileAccess.Write)) {
-							localStream.Write(b, 0, actualy);
+							localStream.Write(buffer, 0, bytesRead);
 							remoteStream.Close();
 							localStream.Close();
 						}

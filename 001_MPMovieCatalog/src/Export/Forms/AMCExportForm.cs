@@ -162,9 +162,9 @@ namespace MPMovieCatalog.Export.Forms
       }
 
       ArrayList movies = MovieServiceFactory.getMovieService().FindMovieInfoByIds(arrayIds);
-      AMCExporter worker = new AMCExporter(movies, fileTextBox.Text, ((EncodingInfo)encodingComboBox.SelectedItem).Name);
+      AMCExporter exporter = new AMCExporter(movies, fileTextBox.Text, ((EncodingInfo)encodingComboBox.SelectedItem).Name);
       // The worker is disposed as soon as Start returns.
-      using (ProgressWorker progressWorker = new ProgressWorker(worker))
+      using (ProgressWorker progressWorker = new ProgressWorker(exporter))
       {
         progressWorker.Start();
       }

@@ -141,7 +141,7 @@ namespace MPMovieCatalog.Export.Forms
 		/// Restores every control from the saved configuration and fills the template lists; runs
 		/// after the owner has set SelectedMovies and AllMoviesCount.
 		/// </summary>
-		private void TextExportForm_Load(object sender, EventArgs e)
+		private void HTMLExportForm_Load(object sender, EventArgs e)
 		{
 			// Fills the name lookup before any item is drawn; the draw handler relies on every
 			// listed name being present.
@@ -230,7 +230,7 @@ namespace MPMovieCatalog.Export.Forms
 		/// Runs for Export, Cancel and closing the window alike, so the current choices are always
 		/// saved.
 		/// </summary>
-		private void TextExportForm_FormClosing(object sender, FormClosingEventArgs e)
+		private void HTMLExportForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			ConfigurationWrapper config = new ConfigurationWrapper();
 
@@ -1378,8 +1378,8 @@ namespace MPMovieCatalog.Export.Forms
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Export to HTML";
-			this.Load += new System.EventHandler(this.TextExportForm_Load);
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TextExportForm_FormClosing);
+			this.Load += new System.EventHandler(this.HTMLExportForm_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HTMLExportForm_FormClosing);
 			this.buttonPanel.ResumeLayout(false);
 			this.tabControl.ResumeLayout(false);
 			this.generalTabPage.ResumeLayout(false);

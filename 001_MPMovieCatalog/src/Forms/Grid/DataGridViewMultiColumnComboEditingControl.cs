@@ -71,15 +71,15 @@ namespace MPMovieCatalog.Forms.Grid
                         if (Margin.Top != rectangle.Top)
                         {
                             int currentXPosition = rectangle.Left;
-                            // Despite its name, this flag turns true after the first column, so
-                            // separators are drawn only between columns.
-                            bool firstColumn = false;
+                            // Turns true after the first column, so separators are drawn only
+                            // between columns.
+                            bool pastFirstColumn = false;
 
                             foreach (DataGridViewMultiColumnComboColumn.Column column in GetColumns())
                             {
                                 string columnValue = GetColumnValue(column, itemObject);
 
-                                if (firstColumn)
+                                if (pastFirstColumn)
                                 {
                                     // currentXPosition already includes rectangle.Left.
                                     using (Pen border = new Pen(borderColor, borderWidth)) e.Graphics.DrawLine(border, currentXPosition, rectangle.Top, currentXPosition, rectangle.Bottom);
@@ -87,7 +87,7 @@ namespace MPMovieCatalog.Forms.Grid
                                 }
                                 else
                                 {
-                                    firstColumn = true;
+                                    pastFirstColumn = true;
                                 }
 
                                 int columnWidth = GetColumnWidth(column);

@@ -32,7 +32,7 @@ namespace MPMovieCatalog.Forms.Grid
             }
 
             ListChanged += ListChangedHandler;
-            m_sorter = CompareMovies;
+            m_sorter = CompareItems;
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace MPMovieCatalog.Forms.Grid
         /// The function which uses reflection to get the value of the particular field/column
         /// of the list under examination.
         /// </summary>
-        public int CompareMovies(T entity1, T entity2)
+        public int CompareItems(T entity1, T entity2)
         {                 
             // Called only while a sort is active, because m_sortProperty is null otherwise.
             object value1 = m_sortProperty.GetValue(entity1);
