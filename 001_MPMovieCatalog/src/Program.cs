@@ -14,7 +14,7 @@ namespace MPMovieCatalog {
 			XmlConfigurator.Configure();
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			Application.Run((Form) new ApplicationForm());
+			Application.Run(new ApplicationForm());
 		}
 	}
 }

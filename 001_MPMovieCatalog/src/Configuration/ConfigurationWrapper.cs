@@ -10,6 +10,7 @@ using System.Collections;
 using System.Configuration;
 using System.Text;
 using MPMovieCatalog.Configuration.Sections;
+using MPMovieCatalog.Export;
 using MPMovieCatalog.Util;
 
 namespace MPMovieCatalog.Configuration
@@ -191,7 +192,7 @@ namespace MPMovieCatalog.Configuration
           section = new HTMLExportSection();
           // Unlike the text and AMC exports, this section defaults Movies to 0.
           section.Movies = 0;
-          section.ListType = 0;
+          section.ListType = (int)HtmlListType.Single;
           section.ItemsPerPage = 12;
           section.IndexFileName = "index.html";
           section.OverwriteFiles = true;

@@ -94,10 +94,10 @@ namespace MPMovieCatalog.Forms
                     imdbVotesTextBox.Text = value.IMDBVotes;
                     // NumericUpDown throws if the value is outside its Minimum..Maximum range.
                     // That range is 0..10000 for runtime, 0..99 for disc and 1900..3000 for year.
-                    runtimeUpDown.Value = Decimal.Parse (value.Runtime.ToString ());
+                    runtimeUpDown.Value = value.Runtime;
                     mpaaRatingComboBox.Text = value.MPAARating;
                     watchedCheckBox.Checked = value.IsWatched;
-                    discIdUpDown.Value = String.IsNullOrEmpty(value.DiscId) ? 0 : Decimal.Parse(value.DiscId.ToString ());
+                    discIdUpDown.Value = String.IsNullOrEmpty(value.DiscId) ? 0 : Decimal.Parse(value.DiscId);
                     descriptionTextBox.Text = value.Description;
                     pictureFileTextBox.Text = value.PictureFileName;
                     // The picture box loads the image from this path, and the text box keeps the
@@ -111,7 +111,7 @@ namespace MPMovieCatalog.Forms
                     {
                         // An empty year shows 1900, which is the control's minimum, so reading
                         // Data afterwards leaves Year empty.
-                        yearUpDown.Value = 1900;
+                        yearUpDown.Value = yearUpDown.Minimum;
                     }
 
                     // The setter adds to the lists without clearing them, so callers that reassign

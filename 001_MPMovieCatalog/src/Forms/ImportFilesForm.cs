@@ -184,11 +184,11 @@ namespace MPMovieCatalog.Forms
             /// </summary>
             private int GetPercent(int itemNumber)
             {
-                double aux = itemNumber;
+                double percent = itemNumber;
                 //each movie add two steps
-                aux /= (MoviesToAdd.Count*2);
-                aux *= 100;
-                return int.Parse(System.Math.Floor(aux).ToString());
+                percent /= (MoviesToAdd.Count*2);
+                percent *= 100;
+                return (int)System.Math.Floor(percent);
             }
             #endregion
         }

@@ -12,8 +12,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement value = (PropertyElement)this["fileName"];
-                return value;
+                return (PropertyElement)this["fileName"];
             }
             set
             {
@@ -26,8 +25,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement value = (PropertyElement)this["encoding"];
-                return value;
+                return (PropertyElement)this["encoding"];
             }
             set
             {
@@ -40,8 +38,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement value = (PropertyElement)this["movies"];
-                return value;
+                return (PropertyElement)this["movies"];
             }
             set
             {

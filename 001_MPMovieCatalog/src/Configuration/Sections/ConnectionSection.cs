@@ -10,14 +10,14 @@ namespace MPMovieCatalog.Configuration.Sections
         [ConfigurationProperty("host")]
         private PropertyElement m_host
         {
-            get { PropertyElement prop = (PropertyElement)this["host"]; return prop; }
+            get { return (PropertyElement)this["host"]; }
             set { this["host"] = value; }
         }
 
         [ConfigurationProperty("port")]
         private PropertyElement m_port
         {
-            get { PropertyElement prop = (PropertyElement)this["port"]; return prop; }
+            get { return (PropertyElement)this["port"]; }
             set { this["port"] = value; }
         }
 
@@ -41,7 +41,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                return (decimal)m_port.ValueAsLong;
+                return m_port.ValueAsLong;
             }
             set
             {

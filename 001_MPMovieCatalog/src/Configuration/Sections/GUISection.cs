@@ -9,19 +9,19 @@ namespace MPMovieCatalog.Configuration.Sections {
   public sealed class GUISection : PropertySection {
     [ConfigurationProperty("language")]
     private PropertyElement m_language {
-      get { PropertyElement prop = (PropertyElement)this["language"]; return prop; }
+      get { return (PropertyElement)this["language"]; }
       set { this["language"] = value; }
     }
 
     [ConfigurationProperty("template")]
     private PropertyElement m_template {
-      get { PropertyElement prop = (PropertyElement)this["template"]; return prop; }
+      get { return (PropertyElement)this["template"]; }
       set { this["template"] = value; }
     }
   
     [ConfigurationProperty("columns")]
     private PropertyElement m_columns {
-      get { PropertyElement prop = (PropertyElement)this["columns"]; return prop; }
+      get { return (PropertyElement)this["columns"]; }
       set { this["columns"] = value; }
     }
     

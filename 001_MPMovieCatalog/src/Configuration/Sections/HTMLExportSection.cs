@@ -23,8 +23,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["movies"];
-        return result;
+        return (PropertyElement)this["movies"];
       }
       set
       {
@@ -37,8 +36,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["listType"];
-        return result;
+        return (PropertyElement)this["listType"];
       }
       set
       {
@@ -51,8 +49,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["itemsPerPage"];
-        return result;
+        return (PropertyElement)this["itemsPerPage"];
       }
       set
       {
@@ -65,8 +62,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["folder"];
-        return result;
+        return (PropertyElement)this["folder"];
       }
       set
       {
@@ -79,8 +75,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["indexFileName"];
-        return result;
+        return (PropertyElement)this["indexFileName"];
       }
       set
       {
@@ -93,8 +88,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["overwriteFiles"];
-        return result;
+        return (PropertyElement)this["overwriteFiles"];
       }
       set
       {
@@ -107,8 +101,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["openIndexPage"];
-        return result;
+        return (PropertyElement)this["openIndexPage"];
       }
       set
       {
@@ -121,8 +114,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["indexTitle"];
-        return result;
+        return (PropertyElement)this["indexTitle"];
       }
       set
       {
@@ -135,8 +127,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["indexType"];
-        return result;
+        return (PropertyElement)this["indexType"];
       }
       set
       {
@@ -149,8 +140,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["fontName"];
-        return result;
+        return (PropertyElement)this["fontName"];
       }
       set
       {
@@ -163,8 +153,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["fontSize"];
-        return result;
+        return (PropertyElement)this["fontSize"];
       }
       set
       {
@@ -177,8 +166,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["fontColor"];
-        return result;
+        return (PropertyElement)this["fontColor"];
       }
       set
       {
@@ -191,8 +179,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["backColor"];
-        return result;
+        return (PropertyElement)this["backColor"];
       }
       set
       {
@@ -205,8 +192,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["thumbSize"];
-        return result;
+        return (PropertyElement)this["thumbSize"];
       }
       set
       {
@@ -219,8 +205,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["includeCreationDate"];
-        return result;
+        return (PropertyElement)this["includeCreationDate"];
       }
       set
       {
@@ -233,8 +218,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["customLayoutType"];
-        return result;
+        return (PropertyElement)this["customLayoutType"];
       }
       set
       {
@@ -247,8 +231,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["shadingEnabled"];
-        return result;
+        return (PropertyElement)this["shadingEnabled"];
       }
       set
       {
@@ -261,8 +244,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["showThumb"];
-        return result;
+        return (PropertyElement)this["showThumb"];
       }
       set
       {
@@ -275,8 +257,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["fields"];
-        return result;
+        return (PropertyElement)this["fields"];
       }
       set
       {
@@ -289,8 +270,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["columnsCount"];
-        return result;
+        return (PropertyElement)this["columnsCount"];
       }
       set
       {
@@ -303,8 +283,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["thumbBackColor"];
-        return result;
+        return (PropertyElement)this["thumbBackColor"];
       }
       set
       {
@@ -317,8 +296,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["showDescription"];
-        return result;
+        return (PropertyElement)this["showDescription"];
       }
       set
       {
@@ -331,8 +309,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["indexTemplate"];
-        return result;
+        return (PropertyElement)this["indexTemplate"];
       }
       set
       {
@@ -345,8 +322,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["createDetails"];
-        return result;
+        return (PropertyElement)this["createDetails"];
       }
       set
       {
@@ -359,8 +335,7 @@ namespace MPMovieCatalog.Configuration.Sections
     {
       get
       {
-        PropertyElement result = (PropertyElement)this["detailsTemplate"];
-        return result;
+        return (PropertyElement)this["detailsTemplate"];
       }
       set
       {

@@ -10,8 +10,7 @@ namespace MPMovieCatalog.Configuration.Sections {
         [ConfigurationProperty("title")]
         private PropertyElement m_title {
             get {
-                PropertyElement title = (PropertyElement)this["title"];
-                return title;
+                return (PropertyElement)this["title"];
             }
             set {
                 this["title"] = value;
@@ -21,8 +20,7 @@ namespace MPMovieCatalog.Configuration.Sections {
         [ConfigurationProperty("fontName")]
         private PropertyElement m_fontName {
             get {
-                PropertyElement fontName = (PropertyElement)this["fontName"];
-                return fontName;
+                return (PropertyElement)this["fontName"];
             }
             set {
                 this["fontName"] = value;
@@ -32,8 +30,7 @@ namespace MPMovieCatalog.Configuration.Sections {
         [ConfigurationProperty("fontSize")]
         private PropertyElement m_fontSize {
             get {
-                PropertyElement fontSize = (PropertyElement)this["fontSize"];
-                return fontSize;
+                return (PropertyElement)this["fontSize"];
             }
             set {
                 this["fontSize"] = value;
@@ -43,8 +40,7 @@ namespace MPMovieCatalog.Configuration.Sections {
         [ConfigurationProperty("fontColor")]
         private PropertyElement m_fontColor {
             get {
-                PropertyElement fontColor = (PropertyElement)this["fontColor"];
-                return fontColor;
+                return (PropertyElement)this["fontColor"];
             }
             set {
                 this["fontColor"] = value;
@@ -54,8 +50,7 @@ namespace MPMovieCatalog.Configuration.Sections {
         [ConfigurationProperty("shadingEnabled")]
         private PropertyElement m_shadingEnabled {
             get {
-                PropertyElement shadingEnabled = (PropertyElement)this["shadingEnabled"];
-                return shadingEnabled;
+                return (PropertyElement)this["shadingEnabled"];
             }
             set {
                 this["shadingEnabled"] = value;
@@ -65,8 +60,7 @@ namespace MPMovieCatalog.Configuration.Sections {
         [ConfigurationProperty("showThumb")]
         private PropertyElement m_showThumb {
             get {
-                PropertyElement showThumb = (PropertyElement)this["showThumb"];
-                return showThumb;
+                return (PropertyElement)this["showThumb"];
             }
             set {
                 this["showThumb"] = value;
@@ -76,8 +70,7 @@ namespace MPMovieCatalog.Configuration.Sections {
         [ConfigurationProperty("fields")]
         private PropertyElement m_fields {
             get {
-                PropertyElement fields = (PropertyElement)this["fields"];
-                return fields;
+                return (PropertyElement)this["fields"];
             }
             set {
                 this["fields"] = value;

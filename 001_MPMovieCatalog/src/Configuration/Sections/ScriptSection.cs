@@ -8,8 +8,7 @@ namespace MPMovieCatalog.Configuration.Sections {
         [ConfigurationProperty("scripts")]
         private PropertyElement m_scripts {
             get {
-                PropertyElement scripts = (PropertyElement)this["scripts"];
-                return scripts;
+                return (PropertyElement)this["scripts"];
             }
             set {
                 this["scripts"] = value;

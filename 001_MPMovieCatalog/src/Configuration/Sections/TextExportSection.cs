@@ -22,8 +22,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement html = (PropertyElement)this["fileName"];
-                return html;
+                return (PropertyElement)this["fileName"];
             }
             set { this["fileName"] = value; }
         }
@@ -33,8 +32,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement html = (PropertyElement)this["encoding"];
-                return html;
+                return (PropertyElement)this["encoding"];
             }
             set { this["encoding"] = value; }
         }
@@ -44,8 +42,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement html = (PropertyElement)this["movies"];
-                return html;
+                return (PropertyElement)this["movies"];
             }
             set { this["movies"] = value; }
         }
@@ -55,8 +52,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement html = (PropertyElement)this["fieldNamesIncluded"];
-                return html;
+                return (PropertyElement)this["fieldNamesIncluded"];
             }
             set { this["fieldNamesIncluded"] = value; }
         }
@@ -66,8 +62,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement html = (PropertyElement)this["delimiter"];
-                return html;
+                return (PropertyElement)this["delimiter"];
             }
             set { this["delimiter"] = value; }
         }
@@ -77,8 +72,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement html = (PropertyElement)this["qualifier"];
-                return html;
+                return (PropertyElement)this["qualifier"];
             }
             set { this["qualifier"] = value; }
         }
@@ -88,8 +82,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement html = (PropertyElement)this["lineBreaks"];
-                return html;
+                return (PropertyElement)this["lineBreaks"];
             }
             set { this["lineBreaks"] = value; }
         }
@@ -99,8 +92,7 @@ namespace MPMovieCatalog.Configuration.Sections
         {
             get
             {
-                PropertyElement html = (PropertyElement)this["fields"];
-                return html;
+                return (PropertyElement)this["fields"];
             }
             set { this["fields"] = value; }
         }

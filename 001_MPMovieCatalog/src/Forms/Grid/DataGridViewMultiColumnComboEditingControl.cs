@@ -47,8 +47,7 @@ namespace MPMovieCatalog.Forms.Grid
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
-            System.Drawing.Rectangle newRect = e.Bounds;
-            Rectangle rectangle = new Rectangle(newRect.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+            Rectangle rectangle = e.Bounds;
 
             if (e.Index > -1)
             {

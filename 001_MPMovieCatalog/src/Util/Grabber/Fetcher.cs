@@ -33,7 +33,7 @@ namespace MPMovieCatalog.Util.Grabber {
 			double progress = step;
 			progress = (progress/MoviesToFetch.Count)*100;
 			string name = itemName != null && itemName.Length > 40 ? itemName.Substring(0, 36) + "..." : itemName;
-			m_progressWorker.OnProgress(int.Parse(Math.Floor(progress).ToString()), string.Format(ResourceUtils.GetString("fetch", 0), name, itemNumber.ToString(), MoviesToFetch.Count));
+			m_progressWorker.OnProgress((int)Math.Floor(progress), string.Format(ResourceUtils.GetString("fetch", 0), name, itemNumber.ToString(), MoviesToFetch.Count));
 		}
 
 		protected bool CancellationPending {
