@@ -325,6 +325,8 @@ namespace MPMovieCatalog.Tests
       }, dialog =>
       {
         if (!(dialog is PrintForm)) return;
+        // the font size shows on Mono
+        Assert.Equal(HorizontalAlignment.Left, Sta.Get<NumericUpDown>(dialog, "fontSizeUpDown").TextAlign);
         Sta.Get<RadioButton>(dialog, "selectedMoviesRadioButton").Checked = true;
         // no font chosen, as when the saved one is not installed
         Sta.Get<ComboBox>(dialog, "fontComboBox").SelectedIndex = -1;

@@ -66,6 +66,8 @@ namespace MPMovieCatalog.Forms
         public PrintForm()
         {
             InitializeComponent();
+            // Mono's NumericUpDown draws no text when it is right-aligned.
+            if (Type.GetType("Mono.Runtime") != null) fontSizeUpDown.TextAlign = HorizontalAlignment.Left;
 
             m_previewHandler = Preview;
             m_printHandler = Print;

@@ -100,6 +100,8 @@ namespace MPMovieCatalog.Export.Forms
 			// The InitializeComponent() call is required for Windows Forms designer support.
 			//
 			InitializeComponent();
+			// Mono's NumericUpDown draws no text when it is right-aligned.
+			if (Type.GetType("Mono.Runtime") != null) fontSizeUpDown.TextAlign = HorizontalAlignment.Left;
 			
 			// Sets the fixed resource texts first; the load handler later replaces the two
 			// movie-count captions with formatted versions.
