@@ -574,41 +574,9 @@ namespace MPMovieCatalog.Service
                 // both images are deleted first, so an empty Picture clears the cover art.
                 if (updatePicture)
                 {
-                   // First ensure any Cached image are purged            
-                   string cachePath = String.Format("{0}{{{1}}}", movieInfo.Name, movieInfo.Id);
                    // The cache key comes from the incoming Name and Id, so after a rename only
                    // images stored under the new title are deleted.
-                   Utils.FileDelete(Utils.GetLargeCoverArtName(Thumbs.MovieTitle, cachePath));
-                   Utils.FileDelete(Utils.GetCoverArtName(Thumbs.MovieTitle, cachePath));
-
-                   // Update Picture
-                   if (movieInfo.Picture != null && movieInfo.Picture != string.Empty)
-                   {
-                      string largeThumb = Utils.GetLargeCoverArtName(Thumbs.MovieTitle, cachePath);
-                      string smallThumb = Utils.GetCoverArtName(Thumbs.MovieTitle, cachePath);
-
-                      // The Base64 picture is decoded into a temporary file because the thumbnail
-                      // helper reads its source from disk; a malformed Base64 string throws and
-                      // rolls the transaction back.
-                      byte[] picture = Convert.FromBase64String(movieInfo.Picture);
-                      string tempFile = Path.GetTempFileName();
-                      File.WriteAllBytes(tempFile, picture);
-                      // The small thumbnail is made only if the large one was created, and the
-                      // temporary file is deleted afterwards either way.
-                      if (File.Exists(tempFile))
-                      {
-                         try
-                         {
-                            //Create necessary Thumbs
-                            if (Picture.CreateThumbnail(tempFile, largeThumb, (int)Thumbs.ThumbLargeResolution, (int)Thumbs.ThumbLargeResolution, 0, Thumbs.SpeedThumbsSmall))
-                               Picture.CreateThumbnail(tempFile, smallThumb, (int)Thumbs.ThumbResolution, (int)Thumbs.ThumbResolution, 0, Thumbs.SpeedThumbsLarge);
-                         }
-                         finally
-                         {
-                            File.Delete(tempFile);
-                         }
-                      }
-                   }
+                   SaveCoverArt(String.Format("{0}{{{1}}}", movieInfo.Name, movieInfo.Id), movieInfo.Picture);
                 }
                 // Commit comes last, after the image work, so a failure in any step, including
                 // thumbnail creation, also discards the database changes.
@@ -834,35 +802,7 @@ namespace MPMovieCatalog.Service
                 }
 
                 // Update Picture
-                string cachePath = String.Format("{0}{{{1}}}", movieInfo.Name, movieId);
-                // Any leftover images under this title and new id are deleted before art is
-                // written, so old files cannot be shown with the new movie.
-                Utils.FileDelete(Utils.GetLargeCoverArtName(Thumbs.MovieTitle, cachePath));
-                Utils.FileDelete(Utils.GetCoverArtName(Thumbs.MovieTitle, cachePath));
-                // A null or empty Picture leaves the movie with no cover art.
-                if (movieInfo.Picture != null && movieInfo.Picture != string.Empty)
-                {
-                   string largeThumb = Utils.GetLargeCoverArtName(Thumbs.MovieTitle, cachePath);
-                   string smallThumb = Utils.GetCoverArtName(Thumbs.MovieTitle, cachePath);
-
-                   // Same decode-to-temporary-file route as in the update; the large thumbnail has
-                   // to succeed before the small one is made.
-                   byte[] picture = Convert.FromBase64String(movieInfo.Picture);
-                   string tempFile = Path.GetTempFileName();
-                   File.WriteAllBytes(tempFile, picture);
-                   if (File.Exists(tempFile))
-                   {
-                      try
-                      {
-                         if (Picture.CreateThumbnail(tempFile, largeThumb, (int)Thumbs.ThumbLargeResolution, (int)Thumbs.ThumbLargeResolution, 0, Thumbs.SpeedThumbsSmall))
-                            Picture.CreateThumbnail(tempFile, smallThumb, (int)Thumbs.ThumbResolution, (int)Thumbs.ThumbResolution, 0, Thumbs.SpeedThumbsLarge);
-                      }
-                      finally
-                      {
-                         File.Delete(tempFile);
-                      }
-                   }
-                }
+                SaveCoverArt(String.Format("{0}{{{1}}}", movieInfo.Name, movieId), movieInfo.Picture);
              }
 
              // Commit transaction
@@ -1222,6 +1162,43 @@ namespace MPMovieCatalog.Service
     #endregion
 
     #region Private Items
+    /// <summary>
+    /// Deletes the movie's cached images under the cache key, so old files cannot be shown, and
+    /// makes new ones from a non-empty Base64 picture; a null or empty picture leaves no cover art.
+    /// </summary>
+    private void SaveCoverArt(string cachePath, string picture)
+    {
+      Utils.FileDelete(Utils.GetLargeCoverArtName(Thumbs.MovieTitle, cachePath));
+      Utils.FileDelete(Utils.GetCoverArtName(Thumbs.MovieTitle, cachePath));
+
+      if (picture != null && picture != string.Empty)
+      {
+        string largeThumb = Utils.GetLargeCoverArtName(Thumbs.MovieTitle, cachePath);
+        string smallThumb = Utils.GetCoverArtName(Thumbs.MovieTitle, cachePath);
+
+        // The Base64 picture is decoded into a temporary file because the thumbnail helper reads
+        // its source from disk; a malformed Base64 string throws and rolls the transaction back.
+        byte[] pictureBytes = Convert.FromBase64String(picture);
+        string tempFile = Path.GetTempFileName();
+        File.WriteAllBytes(tempFile, pictureBytes);
+        // The small thumbnail is made only if the large one was created, and the temporary file
+        // is deleted afterwards either way.
+        if (File.Exists(tempFile))
+        {
+          try
+          {
+            //Create necessary Thumbs
+            if (Picture.CreateThumbnail(tempFile, largeThumb, (int)Thumbs.ThumbLargeResolution, (int)Thumbs.ThumbLargeResolution, 0, Thumbs.SpeedThumbsSmall))
+              Picture.CreateThumbnail(tempFile, smallThumb, (int)Thumbs.ThumbResolution, (int)Thumbs.ThumbResolution, 0, Thumbs.SpeedThumbsLarge);
+          }
+          finally
+          {
+            File.Delete(tempFile);
+          }
+        }
+      }
+    }
+
     /// <summary>
     /// Depth-first walk: each subfolder becomes a child Share of its parent and, when a file list
     /// is given, its matching files are appended before its own subfolders are walked.
