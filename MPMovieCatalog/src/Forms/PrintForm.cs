@@ -259,37 +259,7 @@ namespace MPMovieCatalog.Forms
 
         private void fontComboBox_DrawItem(object sender, DrawItemEventArgs e)
         {
-            e.DrawBackground();
-
-            // Index is -1 when the closed, empty box is drawn, and then there is no item to paint.
-            if (e.Index >= 0)
-            {
-                Font f = e.Font;
-                FontFamily ff = families[fontComboBox.Items[e.Index] as String];
-
-                // Some families lack a regular style and constructing one throws, so the first
-                // available style is used; if none matches, the list's own font is used.
-                if (ff.IsStyleAvailable(FontStyle.Regular))
-                {
-                    f = new Font(ff, e.Font.Size);
-                }
-                else if (ff.IsStyleAvailable(FontStyle.Bold))
-                {
-                    f = new Font(ff, e.Font.Size, FontStyle.Bold);
-                }
-                else if (ff.IsStyleAvailable(FontStyle.Italic))
-                {
-                    f = new Font(ff, e.Font.Size, FontStyle.Italic);
-                }
-
-                using (SolidBrush brush = new SolidBrush(e.ForeColor)) e.Graphics.DrawString(ff.Name, f, brush, e.Bounds);
-                if (f != e.Font)
-                {
-                    f.Dispose();
-                }
-            }
-
-            e.DrawFocusRectangle();
+            Utils.DrawFontItem(families, fontComboBox, e);
         }
 
         /// <summary>

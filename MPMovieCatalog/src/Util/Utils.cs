@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Net;
 using System.IO;
 using System.Windows.Forms;
@@ -83,5 +84,32 @@ namespace MPMovieCatalog.Util {
 			}
 			return isDropDownMessage;
 		} 
+
+		/// <summary>
+		/// Draws a font list's item in its own typeface, trying regular, then bold, then italic;
+		/// a family with none of these is drawn in the list's own font.
+		/// </summary>
+		public static void DrawFontItem(Dictionary<string, FontFamily> families, ComboBox fontComboBox, DrawItemEventArgs e) {
+			e.DrawBackground();
+			// Index is -1 when the closed, empty box is drawn, and then there is no item to paint.
+			if (e.Index >= 0) {
+				Font font = e.Font;
+				FontFamily family = families[fontComboBox.Items[e.Index] as string];
+				// Some families lack a regular style and constructing one throws.
+				if (family.IsStyleAvailable(FontStyle.Regular)) {
+					font = new Font(family, e.Font.Size);
+				} else if (family.IsStyleAvailable(FontStyle.Bold)) {
+					font = new Font(family, e.Font.Size, FontStyle.Bold);
+				} else if (family.IsStyleAvailable(FontStyle.Italic)) {
+					font = new Font(family, e.Font.Size, FontStyle.Italic);
+				}
+
+				using (SolidBrush brush = new SolidBrush(e.ForeColor)) e.Graphics.DrawString(family.Name, font, brush, e.Bounds);
+				if (font != e.Font) {
+					font.Dispose();
+				}
+			}
+			e.DrawFocusRectangle();
+		}
 	}
 }

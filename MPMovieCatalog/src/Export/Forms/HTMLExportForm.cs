@@ -528,39 +528,9 @@ namespace MPMovieCatalog.Export.Forms
 			itemsPerPageUpDown.Enabled = pagedListRadioButton.Checked;
 		}
 
-		/// <summary>
-		/// Draws each font name in its own typeface, trying regular, then bold, then italic; a
-		/// family with none of these is drawn in the combo's own font.
-		/// </summary>
 		private void fontComboBox_DrawItem(object sender, DrawItemEventArgs e)
 		{
-			e.DrawBackground();
-			// Index is -1 when drawing the edit area with no item selected, so only the background
-			// and focus are painted.
-			if (e.Index >= 0)
-			{
-				Font font = e.Font;
-				FontFamily family = families[fontComboBox.Items[e.Index] as string];
-				if (family.IsStyleAvailable(FontStyle.Regular))
-				{
-					font = new Font(family, e.Font.Size);
-				}
-				else if (family.IsStyleAvailable(FontStyle.Bold))
-				{
-					font = new Font(family, e.Font.Size, FontStyle.Bold);
-				}
-				else if (family.IsStyleAvailable(FontStyle.Italic))
-				{
-					font = new Font(family, e.Font.Size, FontStyle.Italic);
-				}
-
-				using (SolidBrush brush = new SolidBrush(e.ForeColor)) e.Graphics.DrawString(family.Name, font, brush, e.Bounds);
-				if (font != e.Font)
-				{
-					font.Dispose();
-				}
-			}
-			e.DrawFocusRectangle();
+			Utils.DrawFontItem(families, fontComboBox, e);
 		}
 
 		/// <summary>
