@@ -25,6 +25,15 @@ namespace MPMovieCatalog.Tests
       return names;
     }
 
+    private static void WaitFor(ToolStrip toolStrip)
+    {
+      for (int i = 0; i < 200 && !toolStrip.Enabled; i++)
+      {
+        Application.DoEvents();
+        System.Threading.Thread.Sleep(50);
+      }
+    }
+
     [Fact]
     public void NewFilesAreSearchedPreviewedAndAdded()
     {
@@ -32,11 +41,12 @@ namespace MPMovieCatalog.Tests
       string folder = Path.Combine(m_fixture.ShareDir, "Import");
       Directory.CreateDirectory(folder);
       File.WriteAllText(Path.Combine(folder, "The Thing.avi"), "movie");
-      File.WriteAllText(Path.Combine(folder, "Heathers.mkv"), "movie");
+      File.WriteAllText(Path.Combine(folder, "Heat.avi"), "movie");
       File.WriteAllText(Path.Combine(folder, "Unknown Film.mkv"), "movie");
       List<string> before = null, after = null;
       int coverArts = 0;
       object matched = null;
+      string previewed = null;
       System.Environment.SetEnvironmentVariable("MPMC_COVERART_URL", ServerFixture.PictureServer);
 
       try
@@ -59,15 +69,24 @@ namespace MPMovieCatalog.Tests
               matched = grid.Rows[before.IndexOf("The Thing.avi")].Cells["matchedMoviesColumn"].FormattedValue;
               ToolStrip toolStrip = Sta.Get<ToolStrip>(dialog, "toolStrip");
               Sta.Get<ToolStripButton>(dialog, "previewToolButton").Checked = true;
-              for (int i = 0; i < 200 && !toolStrip.Enabled; i++)
-              {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-              }
+              WaitFor(toolStrip);
               ComboBox covers = Sta.Get<ComboBox>(dialog, "coverArtComboBox");
               coverArts = covers.Items.Count;
               covers.SelectedIndex = 1;
               Sta.Call(dialog, "CoverArtComboBoxSelectionChangeCommitted", covers, System.EventArgs.Empty);
+
+              // Heat.avi's second match, Heathers, picked in its cell's drop-down
+              grid.CurrentCell = grid.Rows[before.IndexOf("Heat.avi")].Cells["matchedMoviesColumn"];
+              WaitFor(toolStrip);
+              grid.BeginEdit(true);
+              ComboBox matches = (ComboBox)grid.EditingControl;
+              matches.SelectedIndex = 1;
+              Sta.Call(matches, "OnSelectionChangeCommitted", System.EventArgs.Empty);
+              previewed = Sta.Get<ToolStripStatusLabel>(dialog, "statusLabel").Text;
+              WaitFor(toolStrip);
+              // an edit left open on a row without matches when adding refreshes the list
+              grid.CurrentCell = grid.Rows[before.IndexOf("Unknown Film.mkv")].Cells["matchedMoviesColumn"];
+              grid.BeginEdit(true);
 
               Sta.Get<ToolStripButton>(dialog, "addSelectedToolButton").PerformClick();
               after = Names(files);
@@ -82,16 +101,22 @@ namespace MPMovieCatalog.Tests
       }
 
       Assert.Contains("The Thing.avi", before);
-      Assert.Contains("Heathers.mkv", before);
+      Assert.Contains("Heat.avi", before);
       Assert.Equal("The Thing (1982)", matched);
       // the default picture and the six found ones
       Assert.Equal(7, coverArts);
       Assert.DoesNotContain("The Thing.avi", after);
-      Assert.DoesNotContain("Heathers.mkv", after);
+      Assert.DoesNotContain("Heat.avi", after);
       Assert.Contains("Unknown Film.mkv", after);
 
-      MovieInfo thing = null;
-      foreach (MovieInfo movie in m_fixture.Service.FindMovieInfoByIds(null)) if (movie.Title == "The Thing") thing = movie;
+      MovieInfo thing = null, heat = null;
+      foreach (MovieInfo movie in m_fixture.Service.FindMovieInfoByIds(null))
+      {
+        if (movie.Title == "The Thing") thing = movie;
+        if (movie.FilesAsString == "Heat.avi") heat = movie;
+      }
+      Assert.Equal("Retrieving details of \"Heathers (1989)\"...", previewed);
+      Assert.Equal("Heathers", heat.Title);
       Assert.Equal("John Carpenter", thing.Director);
       Assert.Equal("The Thing.avi", ((ShareFile)Assert.Single(thing.Files)).Name);
       Assert.NotNull(thing.Picture);

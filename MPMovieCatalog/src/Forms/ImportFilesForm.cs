@@ -246,6 +246,9 @@ namespace MPMovieCatalog.Forms
                 filesGridView.ClearSelection();
                 // The sortable wrapper lets the grid's column headers sort the rows.
                 IBindingList bindingList = new SortableBindingList<ImportFile>(importFiles);
+                // Mono's grid moves to its old current row in the new list, which may be shorter, and ends an open edit on the emptied list.
+                filesGridView.EndEdit();
+                bindingSource.DataSource = null;
                 bindingSource.DataSource = bindingList;
                 statusTotalCountLabel.Text = string.Format(ResourceUtils.GetString("filesImport", 10), importFiles.Count);
                 statusSelectedCountLabel.Text = string.Format(ResourceUtils.GetString("filesImport", 11), importFiles.Count);

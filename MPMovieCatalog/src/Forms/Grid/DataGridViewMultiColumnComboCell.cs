@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace MPMovieCatalog.Forms.Grid
@@ -38,6 +40,24 @@ namespace MPMovieCatalog.Forms.Grid
             // would then throw.
             DataGridViewMultiColumnComboEditingControl control = DataGridView.EditingControl as DataGridViewMultiColumnComboEditingControl;
             control.ownerCell = this;
+        }
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            if (System.Type.GetType("Mono.Runtime") == null)
+            {
+                return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+
+            // Mono's combo box cell hands the shown text itself to the binding, not the matching item's value.
+            foreach (object item in (IList)DataSource)
+            {
+                PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(item);
+                if (Equals(properties[DisplayMember].GetValue(item), formattedValue)) return properties[ValueMember].GetValue(item);
+            }
+
+            // Mono also parses an edit that picked nothing, as of an empty list: the cell keeps its value.
+            return Value;
         }
         #endregion
 

@@ -45,6 +45,13 @@ namespace MPMovieCatalog.Forms.Grid
             base.OnDropDown(e);
         }
 
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            base.OnSelectionChangeCommitted(e);
+            // Mono's editing control does not tell its grid of a pick, so the pick is committed here.
+            if (Type.GetType("Mono.Runtime") != null) EditingControlDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             Rectangle rectangle = e.Bounds;
