@@ -82,14 +82,20 @@ namespace MPMovieCatalog.Tests
               ComboBox matches = (ComboBox)grid.EditingControl;
               matches.SelectedIndex = 1;
               Sta.Call(matches, "OnSelectionChangeCommitted", System.EventArgs.Empty);
+              // the preview follows the pick at once
               previewed = Sta.Get<ToolStripStatusLabel>(dialog, "statusLabel").Text;
               WaitFor(toolStrip);
+
               // an edit left open on a row without matches when adding refreshes the list
               grid.CurrentCell = grid.Rows[before.IndexOf("Unknown Film.mkv")].Cells["matchedMoviesColumn"];
               grid.BeginEdit(true);
 
               Sta.Get<ToolStripButton>(dialog, "addSelectedToolButton").PerformClick();
               after = Names(files);
+              // and one opened after that refresh, when the list is refreshed again
+              grid.CurrentCell = grid.Rows[after.IndexOf("Unknown Film.mkv")].Cells["matchedMoviesColumn"];
+              grid.BeginEdit(true);
+              Sta.Get<ToolStripButton>(dialog, "refreshToolButton").PerformClick();
               dialog.Close();
             });
           }

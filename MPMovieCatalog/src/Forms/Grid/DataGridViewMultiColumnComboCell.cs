@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -50,7 +49,7 @@ namespace MPMovieCatalog.Forms.Grid
             }
 
             // Mono's combo box cell hands the shown text itself to the binding, not the matching item's value.
-            foreach (object item in (IList)DataSource)
+            foreach (object item in Items)
             {
                 PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(item);
                 if (Equals(properties[DisplayMember].GetValue(item), formattedValue)) return properties[ValueMember].GetValue(item);
