@@ -55,7 +55,7 @@ namespace MPMovieCatalog.Forms.Grid
                 if (Equals(properties[DisplayMember].GetValue(item), formattedValue)) return properties[ValueMember].GetValue(item);
             }
 
-            // Mono also parses an edit that picked nothing, as of an empty list: the cell keeps its value.
+            // Mono also parses an edit in which nothing was picked, as in an empty list: the cell keeps its value.
             return Value;
         }
         #endregion
